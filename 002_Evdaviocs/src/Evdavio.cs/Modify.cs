@@ -189,7 +189,7 @@ namespace Evdavio
 			}
 
 			//カレント行より後ろに挿入する場合
-			string moveKeyColumnValue = currentRowEntity.NextKeyColumnValue;
+			string moveKeyColumnValue = currentRowEntity.CurrentkeyColumnValue;
 			//カレント行より前に挿入する場合
 			if(isBefore)
 			{
