@@ -199,6 +199,17 @@ namespace Jupiter
             string str1 = string.Empty;
             if (string.Compare(Path.GetExtension(jCon.PreDataSet.FilePath), "." + jCon.IniParameter.APPLICATION_EXTENSION, true) != 0)
                 str1 = jCon.IniParameter.APPLICATION_EXTENSION + "形式以外は開くことができません。";
+            if (str1.Equals(string.Empty))
+            {
+                try
+                {
+                    str1 = ErrorCheck.OpenFileError(jCon, false);
+                }
+                catch (Exception ex)
+                {
+                    str1 = ex.Message;
+                }
+            }
             if (!str1.Equals(string.Empty))
                 return str1;
             bool isPdaOkikae = jCon.PreDataSet.isPdaOkikae;
