@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Jupiter;
 using Lc;
 using Evdavio;
-using Evdavio.Windows.Forms;
 
 
 

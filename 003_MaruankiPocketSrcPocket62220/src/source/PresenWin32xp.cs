@@ -5,7 +5,6 @@ using System.Drawing;
 using Jupiter;
 using Lc;
 using Evdavio;
-using Evdavio.Windows.Forms;
 
 namespace JupiterSmartSE
 {
@@ -25,7 +24,7 @@ namespace JupiterSmartSE
 			:base(ref argTargetForm)
 		{	
 			//イベントハンドラ登録
-			targetForm.splitter1.Resize += new EventHandler(targetForm.splitter1_Resize);
+			targetForm.splitter1.Resize += new System.EventHandler(targetForm.splitter1_Resize);
 			//ユーザIDのtboxの枠線を消す
 			targetForm.tx_ID.BorderStyle = BorderStyle.None;
 			//不必要なものをこわす

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using Jupiter;
 using Evdavio;
-using FileDialog;
-using FontDialog;
 using Lc;
 
 namespace JupiterSmartSE

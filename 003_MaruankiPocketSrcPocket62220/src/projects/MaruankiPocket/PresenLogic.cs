@@ -72,13 +72,13 @@ public class PresenLogic: IPresen {
 	public PresenLogic(ref PagingForm argTargetForm) {
 
 		switch (argTargetForm.OsCategory){
-			case OsCategoryEnum.kReserved:
+			case Common.wm6standard:
 				targetPresen = new Presen6Std(ref argTargetForm);
 				break;
-			case OsCategoryEnum.kSE6NT:
+			case Common.wm6pro:
 				targetPresen = new Presen6Pro(ref argTargetForm);
 				break;
-			case OsCategoryEnum.kWin32:
+			case Common.win32xp:
 				targetPresen = new PresenWin32xp(ref argTargetForm);
 				break;
 			default:

@@ -22,13 +22,13 @@ namespace JupiterSmartSE {
 		}
 		public EventHandlerLogic(ref PagingForm argTargetForm) {
 			switch (argTargetForm.OsCategory) {
-				case (int)OsCategories.Win32xp:
+				case Common.win32xp:
 					targetEventHandler = new EventHandlerWin32xp(ref argTargetForm);
 					break;
-				case (int)OsCategories.Pocket6std:
+				case Common.wm6standard:
 					targetEventHandler = new EventHandler6Std(ref argTargetForm);
 					break;
-				case (int)OsCategories.Pocket6pro:
+				case Common.wm6pro:
 					targetEventHandler = new EventHandler6Pro(ref argTargetForm);
 					break;
 				default:

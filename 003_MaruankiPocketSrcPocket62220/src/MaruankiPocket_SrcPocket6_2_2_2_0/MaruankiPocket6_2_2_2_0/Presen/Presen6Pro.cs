@@ -20,7 +20,7 @@ namespace JupiterSmartSE {
 		public Presen6Pro(ref PagingForm argTargetForm):base(ref argTargetForm) {
 			//親フォームの参照追加(親フォームが絡むイベントは親フォームに処理させる)
 			// クリックイベントはユーザーにインパクトがあるところ、それ以外の場所は呼び出し側で処理させる
-			targetForm.splitter1.Resize+=new EventHandler(targetForm.splitter1_Resize);
+			targetForm.splitter1.Resize+=new System.EventHandler(targetForm.splitter1_Resize);
 
 			////右クリックメニューの連結
 			targetForm.tx_PresentBody.ContextMenu=targetForm.contextMenu1;
@@ -41,7 +41,7 @@ namespace JupiterSmartSE {
 			targetForm.BT_Next.Text=targetForm.LL_Next.Text;
 			targetForm.BT_Next.Enabled=targetForm.LL_Next.Enabled;
 			targetForm.BT_Next.Height+=ItemHeight;
-			targetForm.BT_Next.Click+=new EventHandler(targetForm.LL_Next_Click);
+			targetForm.BT_Next.Click+=new System.EventHandler(targetForm.LL_Next_Click);
 
 			targetForm.BT_Open.Anchor=targetForm.LL_Open.Anchor;
 			targetForm.BT_Open.Font=targetForm.LL_Open.Font;
@@ -52,9 +52,9 @@ namespace JupiterSmartSE {
 			targetForm.BT_Open.Text=targetForm.LL_Open.Text;
 			targetForm.BT_Open.Enabled=targetForm.LL_Open.Enabled;
 			targetForm.BT_Open.Height+=ItemHeight;
-			targetForm.BT_Open.LostFocus+=new EventHandler(targetForm.tx_dummy_LostFocus);
-			targetForm.BT_Open.Click+=new EventHandler(targetForm.LL_Open_Click);
-			targetForm.BT_Open.GotFocus+=new EventHandler(targetForm.tx_dummy_GotFocus);
+			targetForm.BT_Open.LostFocus+=new System.EventHandler(targetForm.tx_dummy_LostFocus);
+			targetForm.BT_Open.Click+=new System.EventHandler(targetForm.LL_Open_Click);
+			targetForm.BT_Open.GotFocus+=new System.EventHandler(targetForm.tx_dummy_GotFocus);
 
 			targetForm.BT_Previous.Anchor=targetForm.LL_Previous.Anchor;
 			targetForm.BT_Previous.Font=targetForm.LL_Previous.Font;
@@ -65,7 +65,7 @@ namespace JupiterSmartSE {
 			targetForm.BT_Previous.Text=targetForm.LL_Previous.Text;
 			targetForm.BT_Previous.Enabled=targetForm.LL_Previous.Enabled;
 			targetForm.BT_Previous.Height+=ItemHeight;
-			targetForm.BT_Previous.Click+=new EventHandler(targetForm.LL_Previous_Click);
+			targetForm.BT_Previous.Click+=new System.EventHandler(targetForm.LL_Previous_Click);
 
 			//初期ジャンプメニュー作成
 			targetForm.mi_moveBof.Text=targetForm.Jcon.IniParameter.BOF_TEXT;

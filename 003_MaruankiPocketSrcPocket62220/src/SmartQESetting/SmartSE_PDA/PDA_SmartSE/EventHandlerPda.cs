@@ -2424,7 +2424,7 @@ namespace JupiterSmartSE
 			id = System.Convert.ToInt64(targetForm.tx_ID.Text);
 
 			//親テーブルからindexを生成
-			DataTable idxTable = Querry.Find(targetForm.Jcon.PreDataSet.CurrentDataSet.Tables[targetForm.Jcon.IniParameter.INDEX_DATATABLE_NAME], Convert.ToString(id));
+			DataTable idxTable = Querry.Find(targetForm.Jcon.PreDataSet.CurrentDataSet.Tables[targetForm.Jcon.IniParameter.INDEX_DATATABLE_NAME], new object[] { id });
 						
 			//IDが見つからないケース以外は、処理を続ける
 			if (idxTable.Rows.Count != 1) 

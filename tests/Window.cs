@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using JupiterSmartSE;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	// Starts the main window as Program.Main does and answers the modal windows it opens.
+	public class Window : IDisposable
+	{
+		public readonly PagingForm Form;
+		public readonly string Folder = Path.Combine(Path.GetTempPath(), "maruanki-window-" + Guid.NewGuid().ToString("N"));
+
+		public Window()
+		{
+			// Presen and EventHandler allow one instance per process
+			typeof(Presen).GetField("presentCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+			typeof(JupiterSmartSE.EventHandler).GetField("eventHandlerCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+			Directory.CreateDirectory(Folder);
+			Form = new PagingForm(null);
+			Form.Show();
+			Application.DoEvents();
+		}
+
+		public void Dispose()
+		{
+			Form.Dispose();
+			Directory.Delete(Folder, true);
+		}
+
+		public EventHandlerLogic Handler
+		{
+			get { return Form.eventHandler; }
+		}
+
+		public string FilePath(string name)
+		{
+			return Path.Combine(Folder, name);
+		}
+
+		// types a question and its answer into the panes
+		public void Type(string subject, string body)
+		{
+			Form.tx_PresentSubject.Text = subject;
+			Form.tx_PresentBody.Text = body;
+		}
+
+		// runs the action; each message box it shows is answered with the next result (the last one repeats);
+		// each file or font dialog gets the next entry typed into it and is confirmed.
+		// Returns the texts of the message boxes.
+		public List<string> Answer(Action action, params object[] answers)
+		{
+			List<string> shown = new List<string>();
+			Queue<object> queue = new Queue<object>(answers);
+			object last = answers.Length > 0 ? answers[answers.Length - 1] : (object)DialogResult.OK;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					if (!open.Visible || open == Form) continue;
+					object answer = queue.Count > 0 ? queue.Dequeue() : last;
+					if (open.GetType().Name == "MessageBoxForm")
+					{
+						shown.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
+						open.DialogResult = (DialogResult)answer;
+					}
+					else
+					{
+						Confirm(open, (string)answer);
+					}
+					return;
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			return shown;
+		}
+
+		// a file dialog: the name typed into its file name box, then its Open/Save button
+		static void Confirm(Form dialog, string text)
+		{
+			List<Control> controls = new List<Control>();
+			Collect(dialog, controls);
+			ComboBox name = controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
+			name.Text = text;
+			controls.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
+		}
+
+		static void Collect(Control parent, List<Control> controls)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				controls.Add(child);
+				Collect(child, controls);
+			}
+		}
+	}
+}
