@@ -15,14 +15,20 @@ namespace Tests
 	public class Window : IDisposable
 	{
 		public readonly PagingForm Form;
-		public readonly string Folder = Path.Combine(Path.GetTempPath(), "maruanki-window-" + Guid.NewGuid().ToString("N"));
+		public readonly string Folder;
+		readonly bool ownsFolder;
 
-		public Window()
+		// the files of the test go to a new temporary folder, or to the given one, which outlives the window
+		public Window(string folder = null)
 		{
+			ownsFolder = folder == null;
+			Folder = folder ?? Path.Combine(Path.GetTempPath(), "maruanki-window-" + Guid.NewGuid().ToString("N"));
 			// Presen and EventHandler allow one instance per process
 			typeof(Presen).GetField("presentCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 			typeof(JupiterSmartSE.EventHandler).GetField("eventHandlerCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 			Directory.CreateDirectory(Folder);
+			// Mono's file dialogs start in the desktop folder and refuse to save while it is missing
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			Form = new PagingForm(null);
 			Form.Show();
 			Application.DoEvents();
@@ -31,7 +37,7 @@ namespace Tests
 		public void Dispose()
 		{
 			Form.Dispose();
-			Directory.Delete(Folder, true);
+			if (ownsFolder) Directory.Delete(Folder, true);
 		}
 
 		public EventHandlerLogic Handler
@@ -51,12 +57,36 @@ namespace Tests
 			Form.tx_PresentBody.Text = body;
 		}
 
+		// adds one question per subject through the new-record slot and the next button, as a user does
+		public void AddQuestions(params string[] subjects)
+		{
+			foreach (string subject in subjects)
+			{
+				if (Form.Jcon.CurRecord.Id != 0) Form.mi_insertEof.PerformClick();
+				Type(subject, "answer of " + subject);
+				Form.BT_Next.PerformClick();
+			}
+		}
+
+		// a mouse click on a control that has no PerformClick (the mark check box)
+		public void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { System.EventArgs.Empty });
+		}
+
+		// a key pressed in the window (KeyPreview sends it to PagingForm_KeyDown)
+		public void Press(Keys keys)
+		{
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(keys) });
+		}
+
 		// runs the action; each message box it shows is answered with the next result (the last one repeats);
 		// each file or font dialog gets the next entry typed into it and is confirmed.
 		// Returns the texts of the message boxes.
 		public List<string> Answer(Action action, params object[] answers)
 		{
 			List<string> shown = new List<string>();
+			HashSet<Form> answered = new HashSet<Form>();
 			Queue<object> queue = new Queue<object>(answers);
 			object last = answers.Length > 0 ? answers[answers.Length - 1] : (object)DialogResult.OK;
 			Timer timer = new Timer();
@@ -65,7 +95,7 @@ namespace Tests
 			{
 				foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
 				{
-					if (!open.Visible || open == Form) continue;
+					if (!open.Visible || open == Form || !answered.Add(open)) continue;
 					object answer = queue.Count > 0 ? queue.Dequeue() : last;
 					if (open.GetType().Name == "MessageBoxForm")
 					{
@@ -99,7 +129,8 @@ namespace Tests
 			Collect(dialog, controls);
 			ComboBox name = controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
 			name.Text = text;
-			controls.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
+			Button ok = controls.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open"));
+			dialog.BeginInvoke((MethodInvoker)ok.PerformClick);
 		}
 
 		static void Collect(Control parent, List<Control> controls)

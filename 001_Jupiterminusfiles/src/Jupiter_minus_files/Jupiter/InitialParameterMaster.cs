@@ -34,8 +34,8 @@ namespace Jupiter
 		public int Max_Records = 10000;
 		public readonly int MAX_STRING_LENGTH = 32767;
 		public readonly long MAX_FILESIZE = 50L * 1024L * 1024L;
-		public readonly int MIN_FORM_WIDTH = 240;
-		public readonly int MIN_FORM_HEIGHT = 240;
+		public readonly int MIN_FORM_WIDTH = 160;
+		public readonly int MIN_FORM_HEIGHT = 160;
 		public readonly int DEF_FORM_WIDTH = 480;
 		public readonly int DEF_FORM_HEIGHT = 400;
 

@@ -63,11 +63,11 @@ namespace JupiterSmartSE {
 		public AppConfig(int argHistorylimit) {
 
 			configPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-			configPath += @"\" + configFolderName;
+			configPath = Path.Combine(configPath, configFolderName);
 			if (!Directory.Exists(configPath)) {
 				Directory.CreateDirectory(configPath);
 			}
-			configPath+=@"\"+configFileName;
+			configPath = Path.Combine(configPath, configFileName);
 
 			HistoryLimit=argHistorylimit;
 			
