@@ -439,7 +439,6 @@ namespace JupiterSmartSE
 				mnu.Click += new System.EventHandler(targetForm.mi_openFile_Click);
 				mnu.Enabled = true;
 				targetForm.mi_fileHistory.MenuItems.Add(mnu);
-				mnu.Dispose();
 			}
 			
 			targetForm.mi_openFile.Enabled = true;
@@ -474,7 +473,6 @@ namespace JupiterSmartSE
 				mnu.Click += new System.EventHandler(targetForm.mi_createHeaderIndex_Click);
 				mnu.Enabled = true;
 				targetForm.mi_moveHeaderIndex.MenuItems.Add(mnu);
-				mnu.Dispose();
 			}
 			//fontsize現在地
 			targetForm.mi_fontSize1.Checked = false;
