@@ -81,7 +81,7 @@ namespace Tests
 		}
 
 		// runs the action; each message box it shows is answered with the next result (the last one repeats);
-		// each file or font dialog gets the next entry typed into it and is confirmed.
+		// each file dialog gets the next entry typed into it and is confirmed; another window is handed to the next Action<Form>.
 		// Returns the texts of the message boxes.
 		public List<string> Answer(Action action, params object[] answers)
 		{
@@ -101,6 +101,10 @@ namespace Tests
 					{
 						shown.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
 						open.DialogResult = (DialogResult)answer;
+					}
+					else if (answer is Action<Form>)
+					{
+						open.BeginInvoke((Action<Form>)answer, open);
 					}
 					else
 					{
@@ -125,21 +129,23 @@ namespace Tests
 		// a file dialog: the name typed into its file name box, then its Open/Save button
 		static void Confirm(Form dialog, string text)
 		{
-			List<Control> controls = new List<Control>();
-			Collect(dialog, controls);
+			List<Control> controls = Controls(dialog);
 			ComboBox name = controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
 			name.Text = text;
 			Button ok = controls.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open"));
 			dialog.BeginInvoke((MethodInvoker)ok.PerformClick);
 		}
 
-		static void Collect(Control parent, List<Control> controls)
+		// every control of a window, nested ones too
+		public static List<Control> Controls(Control parent)
 		{
+			List<Control> controls = new List<Control>();
 			foreach (Control child in parent.Controls)
 			{
 				controls.Add(child);
-				Collect(child, controls);
+				controls.AddRange(Controls(child));
 			}
+			return controls;
 		}
 	}
 }

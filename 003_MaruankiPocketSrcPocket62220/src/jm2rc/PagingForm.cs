@@ -2099,7 +2099,7 @@ namespace JupiterSmartSE
 				{
 					if(mi_random.Enabled)
 					{
-						eventHandler.mi_random_Click();
+						this.mi_random_Click(sender, e);
 					}
 					return;
 				}

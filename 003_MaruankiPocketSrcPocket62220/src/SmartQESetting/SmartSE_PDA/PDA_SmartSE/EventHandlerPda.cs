@@ -1665,7 +1665,7 @@ namespace JupiterSmartSE
 			helpFilePath = System.IO.Path.GetDirectoryName
 		(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
 
-			helpFilePath += @"\help\index.htm";
+			helpFilePath = Path.Combine(Path.Combine(helpFilePath, "help"), "index.htm");
 			if (File.Exists(helpFilePath) == false) 
 			{
 				MessageBox.Show("HELPファイルが見つかりませんでした。\r\n"
@@ -1678,6 +1678,12 @@ namespace JupiterSmartSE
 			}
 			System.Diagnostics.Process p = new System.Diagnostics.Process();
 			p.StartInfo.FileName = helpFilePath;
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				//Monoでは関連付けで開けないため、xdg-open で開く
+				p.StartInfo.FileName = "xdg-open";
+				p.StartInfo.Arguments = "\"" + helpFilePath + "\"";
+			}
 			p.Start();
 		}
 

@@ -399,7 +399,7 @@ namespace JupiterSmartSE
             {
                 return result;
             }
-            DataRow row = table.Rows[dg_SearchedResult.CurrentRowIndex];
+            DataRow row = table.Rows[RowNum];
             result = Convert.ToString(row[TargetTableName + "_id"]);
             return result;
         }
