@@ -1,7 +1,5 @@
-using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using JupiterSmartSE;
 using Xunit;
@@ -10,12 +8,6 @@ namespace Tests
 {
 	public class FileJobTests
 	{
-		static string[] Subjects(PagingForm form)
-		{
-			DataTable records = form.Jcon.PreDataSet.CurrentDataSet.Tables[form.Jcon.IniParameter.DATATABLE_NAME];
-			return records.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => (string)r[records.TableName + "_subject"]).ToArray();
-		}
-
 		static string ConfigPath
 		{
 			get { return Path.Combine(Path.GetDirectoryName(typeof(PagingForm).Assembly.Location), "config", "maruanki.xml"); }
@@ -33,7 +25,7 @@ namespace Tests
 				Assert.Equal(window.Form.Jcon.IniParameter.DEF_CREATED_FILENAME, window.Form.Text);
 				Assert.Equal("0/0", window.Form.lb_Counter.Text);
 				Assert.Equal("新しい問題", window.Form.tx_ID.Text);
-				Assert.Empty(Subjects(window.Form));
+				Assert.Empty(window.Subjects());
 			}
 		}
 
@@ -49,7 +41,7 @@ namespace Tests
 				Assert.Equal(path, window.Form.Jcon.PreDataSet.FilePath);
 				Assert.Equal(Path.GetFileName(path), window.Form.Text);
 				Assert.Contains("q2", File.ReadAllText(path));
-				Assert.Equal(new[] { "q1", "q2" }, Subjects(window.Form));
+				Assert.Equal(new[] { "q1", "q2" }, window.Subjects());
 			}
 		}
 
@@ -76,7 +68,7 @@ namespace Tests
 				window.Form.Jcon.PreDataSet.FilePath = path;
 				window.Handler.mi_openFile_Click(false);
 				Assert.Equal(Path.GetFileName(path), window.Form.Text);
-				Assert.Equal(new[] { "q1", "q2 edited", "q3" }, Subjects(window.Form));
+				Assert.Equal(new[] { "q1", "q2 edited", "q3" }, window.Subjects());
 				Assert.Equal("2", window.Form.tx_ID.Text);
 				Assert.Equal("2/3", window.Form.lb_Counter.Text);
 				Assert.Equal("q2 edited", window.Form.tx_PresentSubject.Text);
@@ -164,7 +156,7 @@ namespace Tests
 				File.WriteAllText(csv, "id,subject,body,mark,lastupdate,user\r\n7,\"apple, red\",りんご,False,2020/01/02 03:04:05,me\r\n8,\"two\r\nlines\",\"say \"\"hi\"\"\",True,2020/01/02 03:04:05,me\r\n", new System.Text.UTF8Encoding(true));
 				window.Answer(() => window.Form.mi_importCSV.PerformClick(), csv);
 				Assert.Equal("words.maruanki", window.Form.Text);
-				Assert.Equal(new[] { "apple, red", "two\nlines" }, Subjects(window.Form));
+				Assert.Equal(new[] { "apple, red", "two\nlines" }, window.Subjects());
 				Assert.Equal("1/2", window.Form.lb_Counter.Text);
 				Assert.Equal("apple, red", window.Form.tx_PresentSubject.Text);
 				Assert.True(window.Form.HasDataChanges);
@@ -198,7 +190,7 @@ namespace Tests
 				shown = window.Answer(() => window.Form.mi_exportCSVutf8.PerformClick(), all, DialogResult.OK);
 				Assert.Contains("3 件の", shown.Single());
 				window.Answer(() => window.Form.mi_importCSV.PerformClick(), DialogResult.No, all);
-				Assert.Equal(new[] { "q1", "q2, with comma", "q3" }, Subjects(window.Form));
+				Assert.Equal(new[] { "q1", "q2, with comma", "q3" }, window.Subjects());
 				Assert.True(window.Form.cb_PresentMark.Checked);
 			}
 		}

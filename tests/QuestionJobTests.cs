@@ -9,12 +9,6 @@ namespace Tests
 {
 	public class QuestionJobTests
 	{
-		static string[] Subjects(PagingForm form)
-		{
-			DataTable records = form.Jcon.PreDataSet.CurrentDataSet.Tables[form.Jcon.IniParameter.DATATABLE_NAME];
-			return records.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => (string)r[records.TableName + "_subject"]).ToArray();
-		}
-
 		static string[] Shown(PagingForm form)
 		{
 			return new[] { form.tx_ID.Text, form.lb_Counter.Text, form.tx_PresentSubject.Text };
@@ -31,11 +25,11 @@ namespace Tests
 				Assert.Equal(new[] { "新しい問題", "2/2", "" }, Shown(window.Form));
 				window.Type("q3", "a3");
 				window.Form.BT_Next.PerformClick();
-				Assert.Equal(new[] { "q1", "q2", "q3" }, Subjects(window.Form));
+				Assert.Equal(new[] { "q1", "q2", "q3" }, window.Subjects());
 				Assert.Equal(new[] { "新しい問題", "3/3", "" }, Shown(window.Form));
 				var shown = window.Answer(() => window.Form.BT_Next.PerformClick());
 				Assert.Contains("この新しい問題は保存されません", shown.Single());
-				Assert.Equal(3, Subjects(window.Form).Length);
+				Assert.Equal(3, window.Subjects().Length);
 			}
 		}
 
@@ -50,7 +44,7 @@ namespace Tests
 				Assert.Equal(new[] { "3", "2/3", "" }, Shown(window.Form));
 				window.Type("before q2", "");
 				window.Form.BT_Next.PerformClick();
-				Assert.Equal(new[] { "q1", "before q2", "q2" }, Subjects(window.Form));
+				Assert.Equal(new[] { "q1", "before q2", "q2" }, window.Subjects());
 				Assert.Equal(new[] { "2", "3/3", "q2" }, Shown(window.Form));
 
 				window.Form.BT_Open.Focus();
@@ -69,14 +63,14 @@ namespace Tests
 				window.Form.BT_Previous.PerformClick();
 				var shown = window.Answer(() => window.Form.mi_delete.PerformClick(), DialogResult.No);
 				Assert.Contains("q2", shown.Single());
-				Assert.Equal(3, Subjects(window.Form).Length);
+				Assert.Equal(3, window.Subjects().Length);
 				window.Answer(() => window.Form.mi_delete.PerformClick(), DialogResult.Yes);
-				Assert.Equal(new[] { "q1", "q3" }, Subjects(window.Form));
+				Assert.Equal(new[] { "q1", "q3" }, window.Subjects());
 				Assert.Equal(new[] { "1", "1/2", "q1" }, Shown(window.Form));
 
 				window.Form.BT_Open.Focus();
 				window.Answer(() => window.Press(Keys.Control | Keys.Delete), DialogResult.Yes);
-				Assert.Equal(new[] { "q3" }, Subjects(window.Form));
+				Assert.Equal(new[] { "q3" }, window.Subjects());
 				Assert.Equal(new[] { "3", "1/1", "q3" }, Shown(window.Form));
 			}
 		}

@@ -17,11 +17,6 @@ namespace Tests
 			return index.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r[0])).ToArray();
 		}
 
-		static void Key(Control control, Keys keys)
-		{
-			typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(keys) });
-		}
-
 		[Fact]
 		public void SearchListsMatchesAndShowsTheChosenOne()
 		{
@@ -38,7 +33,7 @@ namespace Tests
 					oneWidth = search.dg_SearchedResult.TableStyles[0].GridColumnStyles[1].Width;
 					window.Click(search.cb_Body);
 					bothWidth = search.dg_SearchedResult.TableStyles[0].GridColumnStyles[1].Width;
-					Key(search.tx_KeyWord, Keys.Enter);
+					window.Press(Keys.Enter, search.tx_KeyWord);
 				}));
 				Assert.Equal(1, columns);
 				Assert.True(bothWidth < oneWidth);

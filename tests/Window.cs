@@ -74,10 +74,17 @@ namespace Tests
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { System.EventArgs.Empty });
 		}
 
-		// a key pressed in the window (KeyPreview sends it to PagingForm_KeyDown)
-		public void Press(Keys keys)
+		// a key pressed in the window (KeyPreview sends it to PagingForm_KeyDown), or in one of its controls
+		public void Press(Keys keys, Control control = null)
 		{
-			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(keys) });
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control ?? Form, new object[] { new KeyEventArgs(keys) });
+		}
+
+		// the questions of the set, in the order of the file
+		public string[] Subjects()
+		{
+			System.Data.DataTable records = Form.Jcon.PreDataSet.CurrentDataSet.Tables[Form.Jcon.IniParameter.DATATABLE_NAME];
+			return records.Rows.Cast<System.Data.DataRow>().Where(r => r.RowState != System.Data.DataRowState.Deleted).Select(r => (string)r[records.TableName + "_subject"]).ToArray();
 		}
 
 		// runs the action; each message box it shows is answered with the next result (the last one repeats);
