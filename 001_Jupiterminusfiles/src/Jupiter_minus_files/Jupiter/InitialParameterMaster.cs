@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Drawing;
 
@@ -45,7 +44,7 @@ namespace Jupiter
 
 		public readonly string PREVIOUS_TEXT = "＜前へ";
 		public readonly string NEXT_TEXT = "次へ＞";
-		public readonly string OPEN_TEXT = "答えを見る";
+		public readonly string OPEN_TEXT = "表示";
 		public readonly string CLOSE_TEXT = "隠す";
 		public readonly string AUTOSLIDE_TEXT = "次の問題";
 		public readonly string BOF_TEXT = "先頭へ";
