@@ -160,6 +160,11 @@ namespace Tests
 			jCon.CurRecord = RecordAt(jCon, 1);
 			Controller.Delete(jCon);
 			Assert.Equal(4, jCon.CurRecord.Id);
+
+			jCon.PreDataSet.FilePath = FilePath("kept." + jCon.IniParameter.APPLICATION_EXTENSION);
+			Controller.Delete(jCon, false);
+			Assert.Equal(new long[] { 3 }, Ids(Index(jCon)));
+			Assert.False(File.Exists(jCon.PreDataSet.FilePath));
 		}
 
 		[Fact]

@@ -491,7 +491,7 @@ namespace Jupiter
         public static void Delete(Container jCon, bool isWrite)
         {
             int num = 0;
-            Controller.Delete(jCon, true, false, num != 0);
+            Controller.Delete(jCon, isWrite, false, num != 0);
         }
 
         public static void Delete(Container jCon, bool isWrite, bool isDummy, bool useEncode)
