@@ -50,6 +50,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void QuerryJoinsOnAKeyOfAnotherName()
+		{
+			DataTable master = Table(1, 2);
+			DataTable transact = new DataTable("q");
+			transact.Columns.Add("q_id", typeof(long));
+			transact.Columns.Add("q_t", typeof(long));
+			transact.Rows.Add(1L, 2L);
+			transact.Rows.Add(2L, 2L);
+			transact.Rows.Add(3L, 5L);
+			DataTable joined = Querry.Join(master, "t_id", transact, "q_t");
+			Assert.Equal(new object[] { "n2", "n2", DBNull.Value }, joined.Rows.Cast<DataRow>().Select(r => r["t_name"]));
+			Assert.Equal(new object[] { 2L, 2L, 5L }, joined.Rows.Cast<DataRow>().Select(r => r["q_t"]));
+		}
+
+		[Fact]
 		public void RandomIndexGivesEveryKeyOnce()
 		{
 			DataTable index = Querry.GetRandomTableIndex(Table(1, 2, 3, 5, 8), "t_id");

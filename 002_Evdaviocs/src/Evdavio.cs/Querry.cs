@@ -293,7 +293,11 @@ namespace Evdavio
 						{
 							foreach(DataColumn tempTableColumn in tempSlectTable.Columns)
 							{
-							newRow[tempTableColumn.ColumnName] = tempSlectTable.Rows[0][tempTableColumn.ColumnName];
+								//主キー列の値は外部キー列に入っているので複写しない
+								if(tempTableColumn.ColumnName != keyCoulmnName)
+								{
+									newRow[tempTableColumn.ColumnName] = tempSlectTable.Rows[0][tempTableColumn.ColumnName];
+								}
 							}
 						}
 					}
