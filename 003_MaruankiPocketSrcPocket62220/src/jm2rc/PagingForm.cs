@@ -2214,7 +2214,7 @@ namespace JupiterSmartSE
 			try
 			{
 				//ボタンが使える場合はボタンに、使えない場合はダミーにフォーカスを合わせておく
-				if(BT_Open.Enabled)
+				if(BT_Open != null && BT_Open.Enabled)
 				{
 					BT_Open.Focus();
 				}
