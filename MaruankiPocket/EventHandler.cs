@@ -12,7 +12,7 @@ using Evdavio;
 namespace JupiterSmartSE
 {
 	/// <summary>
-	/// EventHandlerPda の概要の説明です。
+	/// EventHandler の概要の説明です。
 	/// </summary>
 	public class EventHandler : IEventHandler
 	{
