@@ -34,14 +34,14 @@ namespace Jupiter
             FormatExchange formatExchange = new FormatExchange();
             dataTable = dt.Clone();
             if (!keyWord.Equals(string.Empty))
-                foreach (DataRow dataRow in (InternalDataCollectionBase)dt.Rows)
+                foreach (DataRow dataRow in dt.Rows)
                 {
                     string input = Convert.ToString(dataRow[targetColumn]);
                     MatchCollection matchCollection = formatExchange.GetMatchCollection(input, ".+\\n");
                     if (matchCollection != null && matchCollection.Count >= 1)
                     {
-                        string str = matchCollection[0].Value.Replace("\n", string.Empty);
-                        if (!str.Equals(string.Empty) && str.IndexOf(keyWord) >= 0)
+                        string header = matchCollection[0].Value.Replace("\n", string.Empty);
+                        if (!header.Equals(string.Empty) && header.IndexOf(keyWord) >= 0)
                             dataTable.ImportRow(dataRow);
                     }
                 }
@@ -52,33 +52,31 @@ namespace Jupiter
 
         public static System.Data.DataTable GetHeaderIndexTable(Container jCon)
         {
-            System.Data.DataTable dataTable1 = new System.Data.DataTable();
-            System.Data.DataTable dataTable2 = new System.Data.DataTable();
             string headerIndexDatatableName = jCon.IniParameter.HEADER_INDEX_DATATABLE_NAME;
             string datatableName = jCon.IniParameter.DATATABLE_NAME;
-            System.Data.DataTable table1 = jCon.PreDataSet.CurrentDataSet.Tables[headerIndexDatatableName].Clone();
-            foreach (DataRow row in (InternalDataCollectionBase)jCon.PreDataSet.CurrentDataSet.Tables[datatableName].Rows)
+            System.Data.DataTable headerIndexTable = jCon.PreDataSet.CurrentDataSet.Tables[headerIndexDatatableName].Clone();
+            foreach (DataRow row in jCon.PreDataSet.CurrentDataSet.Tables[datatableName].Rows)
             {
-                string header = Convert.ToString(row[datatableName + "_subject"]);
-                MatchCollection matchCollection = new FormatExchange().GetMatchCollection(header, ".+\\n");
+                string subject = Convert.ToString(row[datatableName + "_subject"]);
+                MatchCollection matchCollection = new FormatExchange().GetMatchCollection(subject, ".+\\n");
                 if (matchCollection != null && matchCollection.Count >= 1)
                 {
-                    string str = matchCollection[0].Value.Replace("\n", string.Empty);
-                    if (table1.Select(datatableName + "_header='" + str.Replace("'", "''") + "'").Length <= 0)
+                    string header = matchCollection[0].Value.Replace("\n", string.Empty);
+                    if (headerIndexTable.Select(datatableName + "_header='" + header.Replace("'", "''") + "'").Length <= 0)
                     {
-                        DataRow dataRow = table1.NewRow();
-                        dataRow[datatableName + "_id"] = (object)row[datatableName + "_id"];
-                        dataRow[datatableName + "_header"] = (object)str;
-                        int num = 0;
-                        System.Data.DataTable table2 = Controller.SearchTableHeader(jCon.PreDataSet.CurrentDataSet.Tables[datatableName], datatableName + "_subject", str);
-                        if (table2 != null)
-                            num = table2.Rows.Count;
-                        dataRow[datatableName + "_count"] = (object)num;
-                        table1.Rows.Add(dataRow);
+                        DataRow dataRow = headerIndexTable.NewRow();
+                        dataRow[datatableName + "_id"] = row[datatableName + "_id"];
+                        dataRow[datatableName + "_header"] = header;
+                        int count = 0;
+                        System.Data.DataTable headerRecords = Controller.SearchTableHeader(jCon.PreDataSet.CurrentDataSet.Tables[datatableName], datatableName + "_subject", header);
+                        if (headerRecords != null)
+                            count = headerRecords.Rows.Count;
+                        dataRow[datatableName + "_count"] = count;
+                        headerIndexTable.Rows.Add(dataRow);
                     }
                 }
             }
-            return table1;
+            return headerIndexTable;
         }
 
         public static void GetIndexTable(Container jCon)
@@ -95,7 +93,7 @@ namespace Jupiter
                 table = Controller.SearchTableHeader(table, datatableName + "_subject", jCon.PreDataSet.PresentSelectedHeaderString);
             if (jCon.PreDataSet.IsPresentKeywordSelect && !jCon.PreDataSet.PresentSelectedKeywordString.Equals(string.Empty))
                 table = Controller.SearchTable(table, jCon.PreDataSet.PresentSelectedKeywordString);
-            table = !jCon.PreDataSet.IsPresentMark ? Querry.SelectIndex(table, datatableName + "_id>-1") : Querry.SelectIndex(table, datatableName + "_mark=" + (object)jCon.PreDataSet.IsPresentMark);
+            table = !jCon.PreDataSet.IsPresentMark ? Querry.SelectIndex(table, datatableName + "_id>-1") : Querry.SelectIndex(table, datatableName + "_mark=" + jCon.PreDataSet.IsPresentMark);
             if (!jCon.PreDataSet.IsPresentSequential)
                 table = Querry.GetRandomTableIndex(table, table.TableName + "_id", isTableCopy);
             if (jCon.PreDataSet.CurrentDataSet.Tables.IndexOf(jCon.IniParameter.INDEX_DATATABLE_NAME) >= 0)
@@ -107,49 +105,47 @@ namespace Jupiter
 
         public static void AddBatch(Container jCon)
         {
-            int num = 0;
-            Controller.AddBatch(jCon, num != 0);
+            Controller.AddBatch(jCon, false);
         }
 
         public static void AddBatch(Container jCon, bool useEncode)
         {
-            double num1 = 0.0;
-            jCon.PreDataSet.OriginalFormatVersion = num1;
-            jCon.PreDataSet.PresentFormatVersion = num1;
-            double num2;
+            jCon.PreDataSet.OriginalFormatVersion = 0.0;
+            jCon.PreDataSet.PresentFormatVersion = 0.0;
+            double formatVersion;
             try
             {
-                num2 = Convert.ToDouble(Controller.GetParameter(jCon.PreDataSet.CurrentDataSet, jCon.IniParameter.PARAMETER_DATATABLE_NAME, jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_format_version"));
-                jCon.PreDataSet.OriginalFormatVersion = num2;
+                formatVersion = Convert.ToDouble(Controller.GetParameter(jCon.PreDataSet.CurrentDataSet, jCon.IniParameter.PARAMETER_DATATABLE_NAME, jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_format_version"));
+                jCon.PreDataSet.OriginalFormatVersion = formatVersion;
             }
             catch (Exception)
             {
-                foreach (DataRow row1 in (InternalDataCollectionBase)jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Rows)
+                foreach (DataRow row in jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Rows)
                 {
-                    foreach (DataColumn column in (InternalDataCollectionBase)row1.Table.Columns)
+                    foreach (DataColumn column in row.Table.Columns)
                     {
-                        if (row1[column.ColumnName].Equals((object)DBNull.Value))
-                            row1[column.ColumnName] = column.DefaultValue;
+                        if (row[column.ColumnName].Equals(DBNull.Value))
+                            row[column.ColumnName] = column.DefaultValue;
                     }
                 }
-                foreach (DataRow row1 in (InternalDataCollectionBase)jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME].Rows)
+                foreach (DataRow row in jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME].Rows)
                 {
-                    foreach (DataColumn column in (InternalDataCollectionBase)row1.Table.Columns)
+                    foreach (DataColumn column in row.Table.Columns)
                     {
-                        if (row1[column.ColumnName].Equals((object)DBNull.Value))
+                        if (row[column.ColumnName].Equals(DBNull.Value))
                         {
                             if (column.ColumnName.Equals(jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_format_version"))
-                                row1[column.ColumnName] = (object)0.0;
+                                row[column.ColumnName] = 0.0;
                             else
-                                row1[column.ColumnName] = column.DefaultValue;
+                                row[column.ColumnName] = column.DefaultValue;
                         }
                     }
                 }
                 jCon.PreDataSet.PresentFormatVersion = CreateDataSet.LatestFormatVersion;
                 try
                 {
-                    num2 = Convert.ToDouble(Controller.GetParameter(jCon.PreDataSet.CurrentDataSet, jCon.IniParameter.PARAMETER_DATATABLE_NAME, jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_format_version"));
-                    jCon.PreDataSet.OriginalFormatVersion = num2;
+                    formatVersion = Convert.ToDouble(Controller.GetParameter(jCon.PreDataSet.CurrentDataSet, jCon.IniParameter.PARAMETER_DATATABLE_NAME, jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_format_version"));
+                    jCon.PreDataSet.OriginalFormatVersion = formatVersion;
                     return;
                 }
                 catch 
@@ -157,61 +153,61 @@ namespace Jupiter
                     return;
                 }
             }
-            if (num2 == CreateDataSet.LatestFormatVersion)
-                jCon.PreDataSet.PresentFormatVersion = num2;
-            else if (num2 < CreateDataSet.LatestFormatVersion)
+            if (formatVersion == CreateDataSet.LatestFormatVersion)
+                jCon.PreDataSet.PresentFormatVersion = formatVersion;
+            else if (formatVersion < CreateDataSet.LatestFormatVersion)
             {
-                if (num2 == 2.0)
+                if (formatVersion == 2.0)
                 {
-                    foreach (DataRow row1 in (InternalDataCollectionBase)jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Rows)
+                    foreach (DataRow row in jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Rows)
                     {
-                        foreach (DataColumn column in (InternalDataCollectionBase)row1.Table.Columns)
+                        foreach (DataColumn column in row.Table.Columns)
                         {
-                            if (row1[column.ColumnName].Equals((object)DBNull.Value))
-                                row1[column.ColumnName] = column.DefaultValue;
+                            if (row[column.ColumnName].Equals(DBNull.Value))
+                                row[column.ColumnName] = column.DefaultValue;
                         }
                     }
                 }
-                foreach (DataRow row1 in (InternalDataCollectionBase)jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME].Rows)
+                foreach (DataRow row in jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME].Rows)
                 {
-                    foreach (DataColumn column in (InternalDataCollectionBase)row1.Table.Columns)
+                    foreach (DataColumn column in row.Table.Columns)
                     {
-                        if (row1[column.ColumnName].Equals((object)DBNull.Value))
+                        if (row[column.ColumnName].Equals(DBNull.Value))
                         {
                             if (column.ColumnName.Equals(jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_format_version"))
-                                row1[column.ColumnName] = (object)0.0;
+                                row[column.ColumnName] = 0.0;
                             else
-                                row1[column.ColumnName] = column.DefaultValue;
+                                row[column.ColumnName] = column.DefaultValue;
                         }
                     }
                 }
                 jCon.PreDataSet.PresentFormatVersion = CreateDataSet.LatestFormatVersion;
             }
-            else if (num2 > CreateDataSet.LatestFormatVersion)
+            else if (formatVersion > CreateDataSet.LatestFormatVersion)
             {
-                jCon.PreDataSet.PresentFormatVersion = num2;
-                throw new Exception(Convert.ToString(num2) + "形式のファイルに対応していません。 \n最新Versionへアップデートしてください。");
+                jCon.PreDataSet.PresentFormatVersion = formatVersion;
+                throw new Exception(Convert.ToString(formatVersion) + "形式のファイルに対応していません。 \n最新Versionへアップデートしてください。");
             }
         }
 
         public static string ReLoad(Container jCon)
         {
-            string str1 = string.Empty;
+            string message = string.Empty;
             if (string.Compare(Path.GetExtension(jCon.PreDataSet.FilePath), "." + jCon.IniParameter.APPLICATION_EXTENSION, true) != 0)
-                str1 = jCon.IniParameter.APPLICATION_EXTENSION + "形式以外は開くことができません。";
-            if (str1.Equals(string.Empty))
+                message = jCon.IniParameter.APPLICATION_EXTENSION + "形式以外は開くことができません。";
+            if (message.Equals(string.Empty))
             {
                 try
                 {
-                    str1 = ErrorCheck.OpenFileError(jCon, false);
+                    message = ErrorCheck.OpenFileError(jCon, false);
                 }
                 catch (Exception ex)
                 {
-                    str1 = ex.Message;
+                    message = ex.Message;
                 }
             }
-            if (!str1.Equals(string.Empty))
-                return str1;
+            if (!message.Equals(string.Empty))
+                return message;
             bool isPdaOkikae = jCon.PreDataSet.isPdaOkikae;
             jCon.PreDataSet.isPdaOkikae = false;
             DataSet newDataSet = CreateDataSet.Create(jCon.IniParameter);
@@ -225,9 +221,9 @@ namespace Jupiter
             }
 
             jCon.PreDataSet.CurrentDataSet = newDataSet;
-            string str2 = ErrorCheck.RecordCountError(jCon);
-            if (!str2.Equals(string.Empty))
-                return str2;
+            string recordCountMessage = ErrorCheck.RecordCountError(jCon);
+            if (!recordCountMessage.Equals(string.Empty))
+                return recordCountMessage;
             try
             {
                 Controller.AddBatch(jCon);
@@ -348,17 +344,16 @@ namespace Jupiter
             jCon.PreDataSet.PresentHidden = jCon.PreDataSet.OriginalHidden;
             jCon.IniParameter.IsHidden = jCon.PreDataSet.PresentHidden;
             jCon.PreDataSet.isPdaOkikae = isPdaOkikae;
-            return str2;
+            return recordCountMessage;
         }
 
         public static string Load(Container jCon)
         {
-            string empty = string.Empty;
-            string str = Controller.ReLoad(jCon);
-            if (!str.Equals(string.Empty))
-                return str;
+            string message = Controller.ReLoad(jCon);
+            if (!message.Equals(string.Empty))
+                return message;
             Controller.GetIndexTable(jCon);
-            return str;
+            return message;
         }
 
         public static string GetParameter(DataSet ds, string targetTableName, string targetColumnName)
@@ -376,18 +371,18 @@ namespace Jupiter
 
         public static string Save(Container jCon, bool isWrite, bool HasFolderSpace, bool isDummy, bool useEncode)
         {
-            string str = string.Empty;
+            string empty = string.Empty;
             if (!ErrorCheck.HasModified(jCon))
-                return str;
+                return empty;
             if (!HasFolderSpace)
             {
-                if ((long)jCon.CurRecord.Id == 0L)
+                if (jCon.CurRecord.Id == 0L)
                     return "フォルダ容量不足。新規レコードの追加はできませんでした。";
                 return "フォルダ容量不足。レコードの更新はできませんでした。";
             }
-            string str1 = Controller.Save(jCon);
-            if (!str1.Equals(string.Empty))
-                return str1;
+            string message = Controller.Save(jCon);
+            if (!message.Equals(string.Empty))
+                return message;
             if (isWrite)
             {
                 if (useEncode)
@@ -395,7 +390,7 @@ namespace Jupiter
                 else
                     jCon.PreDataSet.CurrentDataSet.WriteXml(jCon.PreDataSet.FilePath);
             }
-            return str1;
+            return message;
         }
 
         public static string Save(Container jCon)
@@ -408,14 +403,14 @@ namespace Jupiter
             string empty = string.Empty;
             if (!ErrorCheck.HasModified(jCon))
                 return empty;
-            if ((long)jCon.CurRecord.Id == 0L)
+            if (jCon.CurRecord.Id == 0L)
             {
                 if (jCon.PreDataSet.IsPresentSequential == jCon.IniParameter.IS_SEQUENTIAL && jCon.PreDataSet.IsPresentMark == jCon.IniParameter.IS_MARK)
                 {
-                    string str = ErrorCheck.InsertRecordError(jCon);
-                    if (!str.Equals(string.Empty))
+                    string message = ErrorCheck.InsertRecordError(jCon);
+                    if (!message.Equals(string.Empty))
                     {
-                        return str;
+                        return message;
                     }
                     jCon.CurRecord.CurrentRowTable = Controller.InsertEof(jCon);
                     Controller.GetIndexTable(jCon, isTableCopy);
@@ -428,9 +423,9 @@ namespace Jupiter
             }
             else
             {
-                string str1 = ErrorCheck.UpdateRecordError(jCon);
-                if (!str1.Equals(string.Empty))
-                    return str1;
+                string message = ErrorCheck.UpdateRecordError(jCon);
+                if (!message.Equals(string.Empty))
+                    return message;
                 jCon.CurRecord.CurrentRowTable = Controller.Update(jCon, isTableCopy);
                 CurrentRecord currentRecord = new CurrentRecord(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.INDEX_DATATABLE_NAME], Convert.ToInt64(jCon.CurRecord.CurrentRowTable.CurrentkeyColumnValue), jCon.PreDataSet.FileSize, jCon, isTableCopy, isHint, isReadOnly);
                 currentRecord.PresentSubject = currentRecord.OriginalSubject;
@@ -443,8 +438,7 @@ namespace Jupiter
 
         public static void Insert(Container jCon, bool isWrite)
         {
-            int num = 0;
-            Controller.Insert(jCon, isWrite, false, num != 0);
+            Controller.Insert(jCon, isWrite, false, false);
         }
 
         public static void Insert(Container jCon, bool isWrite, bool isDummy, bool useEncode)
@@ -465,24 +459,24 @@ namespace Jupiter
 
         public static void Insert(Container jCon, bool isTableCopy, bool isHint)
         {
-            System.Data.DataTable table1 = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME];
-            CurrentRecord blankRecord = new CurrentRecord(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], table1, 0L, jCon.PreDataSet.FileSize, jCon, isTableCopy, isHint, false);
-            long keyColumnValue = Convert.ToInt64(Calculation.GetMaxValue(table1, jCon.CurRecord.CurrentRowTable.KeyColumnName, string.Empty)) + 1L;
-            System.Data.DataTable table2 = table1.Clone();
-            DataRow row = table2.NewRow();
-            row[table2.TableName + "_id"] = (object)keyColumnValue;
-            row[table2.TableName + "_subject"] = (object)blankRecord.OriginalSubject;
-            row[table2.TableName + "_body"] = (object)blankRecord.OriginalBody;
-            row[table2.TableName + "_mark"] = (object)blankRecord.OriginalMark;
-            row[table2.TableName + "_lastupdate"] = (object)DateTime.Now;
-            row[table2.TableName + "_lastupdate_user"] = (object)jCon.PreDataSet.User;
-            row[table2.TableName + "_binarydata_filename"] = (object)blankRecord.OriginalBinaryDataFileName;
-            row[table2.TableName + "_binarydata_subject"] = (object)blankRecord.OriginalBinaryDataSubject;
-            row[table2.TableName + "_binarydata"] = (object)blankRecord.OriginalBinaryData;
-            table2.Rows.Add(row);
-            System.Data.DataTable table3 = Evdavio.Modify.Insert(table1, table2, jCon.CurRecord.Id.ToString(), true);
-            jCon.PreDataSet.CurrentDataSet.Tables.Remove(table3.TableName);
-            jCon.PreDataSet.CurrentDataSet.Tables.Add(table3);
+            System.Data.DataTable recordTable = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME];
+            CurrentRecord blankRecord = new CurrentRecord(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], recordTable, 0L, jCon.PreDataSet.FileSize, jCon, isTableCopy, isHint, false);
+            long keyColumnValue = Convert.ToInt64(Calculation.GetMaxValue(recordTable, jCon.CurRecord.CurrentRowTable.KeyColumnName, string.Empty)) + 1L;
+            System.Data.DataTable newRecordTable = recordTable.Clone();
+            DataRow row = newRecordTable.NewRow();
+            row[newRecordTable.TableName + "_id"] = keyColumnValue;
+            row[newRecordTable.TableName + "_subject"] = blankRecord.OriginalSubject;
+            row[newRecordTable.TableName + "_body"] = blankRecord.OriginalBody;
+            row[newRecordTable.TableName + "_mark"] = blankRecord.OriginalMark;
+            row[newRecordTable.TableName + "_lastupdate"] = DateTime.Now;
+            row[newRecordTable.TableName + "_lastupdate_user"] = jCon.PreDataSet.User;
+            row[newRecordTable.TableName + "_binarydata_filename"] = blankRecord.OriginalBinaryDataFileName;
+            row[newRecordTable.TableName + "_binarydata_subject"] = blankRecord.OriginalBinaryDataSubject;
+            row[newRecordTable.TableName + "_binarydata"] = blankRecord.OriginalBinaryData;
+            newRecordTable.Rows.Add(row);
+            System.Data.DataTable insertedTable = Evdavio.Modify.Insert(recordTable, newRecordTable, jCon.CurRecord.Id.ToString(), true);
+            jCon.PreDataSet.CurrentDataSet.Tables.Remove(insertedTable.TableName);
+            jCon.PreDataSet.CurrentDataSet.Tables.Add(insertedTable);
             Controller.GetIndexTable(jCon);
             CurrentRecord currentRecord = new CurrentRecord(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.INDEX_DATATABLE_NAME], keyColumnValue, jCon.PreDataSet.FileSize, jCon, isTableCopy, isHint, false);
             jCon.CurRecord = currentRecord;
@@ -490,8 +484,7 @@ namespace Jupiter
 
         public static void Delete(Container jCon, bool isWrite)
         {
-            int num = 0;
-            Controller.Delete(jCon, isWrite, false, num != 0);
+            Controller.Delete(jCon, isWrite, false, false);
         }
 
         public static void Delete(Container jCon, bool isWrite, bool isDummy, bool useEncode)
@@ -513,14 +506,14 @@ namespace Jupiter
         public static void Delete(Container jCon, bool isTableCopy, bool isHint)
         {
             string datatableName = jCon.IniParameter.DATATABLE_NAME;
-            System.Data.DataTable table = Evdavio.Modify.Delete(jCon.PreDataSet.CurrentDataSet.Tables[datatableName], datatableName + "_id=" + (object)jCon.CurRecord.Id, isTableCopy);
+            System.Data.DataTable table = Evdavio.Modify.Delete(jCon.PreDataSet.CurrentDataSet.Tables[datatableName], datatableName + "_id=" + jCon.CurRecord.Id, isTableCopy);
             jCon.PreDataSet.CurrentDataSet.Tables.Remove(table.TableName);
             jCon.PreDataSet.CurrentDataSet.Tables.Add(table);
             long keyColumnValue = Convert.ToInt64(jCon.CurRecord.CurrentRowTable.PreviousKeyColumnValue);
             if (keyColumnValue == 0L)
                 keyColumnValue = Convert.ToInt64(jCon.CurRecord.CurrentRowTable.NextKeyColumnValue);
             Controller.GetIndexTable(jCon);
-            CurrentRecord currentRecord = new CurrentRecord(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.INDEX_DATATABLE_NAME], Convert.ToInt64(keyColumnValue), jCon.PreDataSet.FileSize, jCon, isTableCopy, isHint, false);
+            CurrentRecord currentRecord = new CurrentRecord(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.INDEX_DATATABLE_NAME], keyColumnValue, jCon.PreDataSet.FileSize, jCon, isTableCopy, isHint, false);
             currentRecord.PresentSubject = currentRecord.OriginalSubject;
             currentRecord.PresentBody = currentRecord.OriginalBody;
             currentRecord.PresentMark = currentRecord.OriginalMark;
@@ -529,8 +522,7 @@ namespace Jupiter
 
         public static void ParameterUpdate(Container jCon, bool isWrite)
         {
-            int num = 0;
-            Controller.ParameterUpdate(jCon, isWrite, false, num != 0);
+            Controller.ParameterUpdate(jCon, isWrite, false, false);
         }
 
         public static void ParameterUpdate(Container jCon, bool isWrite, bool isDummy, bool useEncode)
@@ -558,96 +550,96 @@ namespace Jupiter
         {
             bool isPdaOkikae = jCon.PreDataSet.isPdaOkikae;
             jCon.PreDataSet.isPdaOkikae = false;
-            System.Data.DataTable table1 = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME].Clone();
-            DataRow row = table1.NewRow();
-            row[table1.TableName + "_id"] = (object)1;
-            row[table1.TableName + "_form_height"] = (object)jCon.PreDataSet.PresentFormHeight;
-            row[table1.TableName + "_form_width"] = (object)jCon.PreDataSet.PresentFormWidth;
-            row[table1.TableName + "_subject_height"] = (object)jCon.PreDataSet.PresentSubjectHeight;
-            row[table1.TableName + "_subject_width"] = (object)jCon.PreDataSet.PresentSubjectWidth;
-            row[table1.TableName + "_body_height"] = (object)jCon.PreDataSet.PresentBodyHeight;
-            row[table1.TableName + "_is_sequential"] = (object)jCon.PreDataSet.IsPresentSequential;
-            row[table1.TableName + "_is_mark"] = (object)jCon.PreDataSet.IsPresentMark;
-            row[table1.TableName + "_hidden"] = (object)jCon.PreDataSet.PresentHidden;
-            row[table1.TableName + "_subject_font_name"] = (object)jCon.PreDataSet.PresentSubjectFontName;
-            row[table1.TableName + "_subject_font_size"] = (object)jCon.PreDataSet.PresentSubjectFontSize;
-            row[table1.TableName + "_is_subject_font_bold"] = (object)jCon.PreDataSet.IsPresentSubjectFontBold;
-            row[table1.TableName + "_is_subject_font_italic"] = (object)jCon.PreDataSet.IsPresentSubjectFontItalic;
-            row[table1.TableName + "_is_subject_font_strikeout"] = (object)jCon.PreDataSet.IsPresentSubjectFontStrikeout;
-            row[table1.TableName + "_is_subject_font_underline"] = (object)jCon.PreDataSet.IsPresentSubjectFontUnderline;
-            row[table1.TableName + "_subject_font_color"] = (object)jCon.PreDataSet.PresentSubjectFontColor;
-            row[table1.TableName + "_subject_back_color"] = (object)jCon.PreDataSet.PresentSubjectBackColor;
-            row[table1.TableName + "_body_font_name"] = (object)jCon.PreDataSet.PresentBodyFontName;
-            row[table1.TableName + "_body_font_size"] = (object)jCon.PreDataSet.PresentBodyFontSize;
-            row[table1.TableName + "_is_body_font_bold"] = (object)jCon.PreDataSet.IsPresentBodyFontBold;
-            row[table1.TableName + "_is_body_font_italic"] = (object)jCon.PreDataSet.IsPresentBodyFontItalic;
-            row[table1.TableName + "_is_body_font_strikeout"] = (object)jCon.PreDataSet.IsPresentBodyFontStrikeout;
-            row[table1.TableName + "_is_body_font_underline"] = (object)jCon.PreDataSet.IsPresentBodyFontUnderline;
-            row[table1.TableName + "_body_font_color"] = (object)jCon.PreDataSet.PresentBodyFontColor;
-            row[table1.TableName + "_body_back_color"] = (object)jCon.PreDataSet.PresentBodyBackColor;
-            row[table1.TableName + "_pda_subject_font_name"] = (object)jCon.PreDataSet.PresentPdaSubjectFontName;
-            row[table1.TableName + "_pda_subject_font_size"] = (object)jCon.PreDataSet.PresentPdaSubjectFontSize;
-            row[table1.TableName + "_is_pda_subject_font_bold"] = (object)jCon.PreDataSet.IsPresentPdaSubjectFontBold;
-            row[table1.TableName + "_is_pda_subject_font_italic"] = (object)jCon.PreDataSet.IsPresentPdaSubjectFontItalic;
-            row[table1.TableName + "_is_pda_subject_font_strikeout"] = (object)jCon.PreDataSet.IsPresentPdaSubjectFontStrikeout;
-            row[table1.TableName + "_is_pda_subject_font_underline"] = (object)jCon.PreDataSet.IsPresentPdaSubjectFontUnderline;
-            row[table1.TableName + "_pda_subject_font_color"] = (object)jCon.PreDataSet.PresentPdaSubjectFontColor;
-            row[table1.TableName + "_pda_subject_back_color"] = (object)jCon.PreDataSet.PresentPdaSubjectBackColor;
-            row[table1.TableName + "_pda_body_font_name"] = (object)jCon.PreDataSet.PresentPdaBodyFontName;
-            row[table1.TableName + "_pda_body_font_size"] = (object)jCon.PreDataSet.PresentPdaBodyFontSize;
-            row[table1.TableName + "_is_pda_body_font_bold"] = (object)jCon.PreDataSet.IsPresentPdaBodyFontBold;
-            row[table1.TableName + "_is_pda_body_font_italic"] = (object)jCon.PreDataSet.IsPresentPdaBodyFontItalic;
-            row[table1.TableName + "_is_pda_body_font_strikeout"] = (object)jCon.PreDataSet.IsPresentPdaBodyFontStrikeout;
-            row[table1.TableName + "_is_pda_body_font_underline"] = (object)jCon.PreDataSet.IsPresentPdaBodyFontUnderline;
-            row[table1.TableName + "_pda_body_font_color"] = (object)jCon.PreDataSet.PresentPdaBodyFontColor;
-            row[table1.TableName + "_pda_body_back_color"] = (object)jCon.PreDataSet.PresentPdaBodyBackColor;
-            row[table1.TableName + "_current_id"] = (object)jCon.PreDataSet.PresentCurrentId;
-            row[table1.TableName + "_is_orikaesi"] = (object)jCon.PreDataSet.IsPresentOrikaesi;
-            row[table1.TableName + "_is_pda_orikaesi"] = (object)jCon.PreDataSet.IsPresentPdaOrikaesi;
-            row[table1.TableName + "_is_single_textbox"] = (object)jCon.PreDataSet.IsPresentSingleTextBox;
-            row[table1.TableName + "_is_pda_single_textbox"] = (object)jCon.PreDataSet.IsPresentPdaSingleTextBox;
-            row[table1.TableName + "_format_version"] = (object)jCon.PreDataSet.PresentFormatVersion;
-            row[table1.TableName + "_pda_form_height"] = (object)jCon.PreDataSet.PresentPdaFormHeight;
-            row[table1.TableName + "_pda_form_width"] = (object)jCon.PreDataSet.PresentPdaFormWidth;
-            row[table1.TableName + "_pda_subject_height"] = (object)jCon.PreDataSet.PresentPdaSubjectHeight;
-            row[table1.TableName + "_pda_subject_width"] = (object)jCon.PreDataSet.PresentPdaSubjectWidth;
-            row[table1.TableName + "_pda_body_height"] = (object)jCon.PreDataSet.PresentPdaBodyHeight;
-            row[table1.TableName + "_is_readonly"] = (object)jCon.PreDataSet.IsPresentReadOnly;
-            row[table1.TableName + "_is_pda_readonly"] = (object)jCon.PreDataSet.IsPresentPdaReadOnly;
-            row[table1.TableName + "_is_header_index_select"] = (object)jCon.PreDataSet.IsPresentHeaderIndexSelect;
-            row[table1.TableName + "_is_keyword_select"] = (object)jCon.PreDataSet.IsPresentKeywordSelect;
-            row[table1.TableName + "_selected_header_string"] = (object)jCon.PreDataSet.PresentSelectedHeaderString;
-            row[table1.TableName + "_selected_keyword_string"] = (object)jCon.PreDataSet.PresentSelectedKeywordString;
-            table1.Rows.Add(row);
-            System.Data.DataTable table2 = Evdavio.Modify.Update(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME], jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_id=1", table1, isTableCopy);
+            System.Data.DataTable parameterTable = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME].Clone();
+            DataRow row = parameterTable.NewRow();
+            row[parameterTable.TableName + "_id"] = 1;
+            row[parameterTable.TableName + "_form_height"] = jCon.PreDataSet.PresentFormHeight;
+            row[parameterTable.TableName + "_form_width"] = jCon.PreDataSet.PresentFormWidth;
+            row[parameterTable.TableName + "_subject_height"] = jCon.PreDataSet.PresentSubjectHeight;
+            row[parameterTable.TableName + "_subject_width"] = jCon.PreDataSet.PresentSubjectWidth;
+            row[parameterTable.TableName + "_body_height"] = jCon.PreDataSet.PresentBodyHeight;
+            row[parameterTable.TableName + "_is_sequential"] = jCon.PreDataSet.IsPresentSequential;
+            row[parameterTable.TableName + "_is_mark"] = jCon.PreDataSet.IsPresentMark;
+            row[parameterTable.TableName + "_hidden"] = jCon.PreDataSet.PresentHidden;
+            row[parameterTable.TableName + "_subject_font_name"] = jCon.PreDataSet.PresentSubjectFontName;
+            row[parameterTable.TableName + "_subject_font_size"] = jCon.PreDataSet.PresentSubjectFontSize;
+            row[parameterTable.TableName + "_is_subject_font_bold"] = jCon.PreDataSet.IsPresentSubjectFontBold;
+            row[parameterTable.TableName + "_is_subject_font_italic"] = jCon.PreDataSet.IsPresentSubjectFontItalic;
+            row[parameterTable.TableName + "_is_subject_font_strikeout"] = jCon.PreDataSet.IsPresentSubjectFontStrikeout;
+            row[parameterTable.TableName + "_is_subject_font_underline"] = jCon.PreDataSet.IsPresentSubjectFontUnderline;
+            row[parameterTable.TableName + "_subject_font_color"] = jCon.PreDataSet.PresentSubjectFontColor;
+            row[parameterTable.TableName + "_subject_back_color"] = jCon.PreDataSet.PresentSubjectBackColor;
+            row[parameterTable.TableName + "_body_font_name"] = jCon.PreDataSet.PresentBodyFontName;
+            row[parameterTable.TableName + "_body_font_size"] = jCon.PreDataSet.PresentBodyFontSize;
+            row[parameterTable.TableName + "_is_body_font_bold"] = jCon.PreDataSet.IsPresentBodyFontBold;
+            row[parameterTable.TableName + "_is_body_font_italic"] = jCon.PreDataSet.IsPresentBodyFontItalic;
+            row[parameterTable.TableName + "_is_body_font_strikeout"] = jCon.PreDataSet.IsPresentBodyFontStrikeout;
+            row[parameterTable.TableName + "_is_body_font_underline"] = jCon.PreDataSet.IsPresentBodyFontUnderline;
+            row[parameterTable.TableName + "_body_font_color"] = jCon.PreDataSet.PresentBodyFontColor;
+            row[parameterTable.TableName + "_body_back_color"] = jCon.PreDataSet.PresentBodyBackColor;
+            row[parameterTable.TableName + "_pda_subject_font_name"] = jCon.PreDataSet.PresentPdaSubjectFontName;
+            row[parameterTable.TableName + "_pda_subject_font_size"] = jCon.PreDataSet.PresentPdaSubjectFontSize;
+            row[parameterTable.TableName + "_is_pda_subject_font_bold"] = jCon.PreDataSet.IsPresentPdaSubjectFontBold;
+            row[parameterTable.TableName + "_is_pda_subject_font_italic"] = jCon.PreDataSet.IsPresentPdaSubjectFontItalic;
+            row[parameterTable.TableName + "_is_pda_subject_font_strikeout"] = jCon.PreDataSet.IsPresentPdaSubjectFontStrikeout;
+            row[parameterTable.TableName + "_is_pda_subject_font_underline"] = jCon.PreDataSet.IsPresentPdaSubjectFontUnderline;
+            row[parameterTable.TableName + "_pda_subject_font_color"] = jCon.PreDataSet.PresentPdaSubjectFontColor;
+            row[parameterTable.TableName + "_pda_subject_back_color"] = jCon.PreDataSet.PresentPdaSubjectBackColor;
+            row[parameterTable.TableName + "_pda_body_font_name"] = jCon.PreDataSet.PresentPdaBodyFontName;
+            row[parameterTable.TableName + "_pda_body_font_size"] = jCon.PreDataSet.PresentPdaBodyFontSize;
+            row[parameterTable.TableName + "_is_pda_body_font_bold"] = jCon.PreDataSet.IsPresentPdaBodyFontBold;
+            row[parameterTable.TableName + "_is_pda_body_font_italic"] = jCon.PreDataSet.IsPresentPdaBodyFontItalic;
+            row[parameterTable.TableName + "_is_pda_body_font_strikeout"] = jCon.PreDataSet.IsPresentPdaBodyFontStrikeout;
+            row[parameterTable.TableName + "_is_pda_body_font_underline"] = jCon.PreDataSet.IsPresentPdaBodyFontUnderline;
+            row[parameterTable.TableName + "_pda_body_font_color"] = jCon.PreDataSet.PresentPdaBodyFontColor;
+            row[parameterTable.TableName + "_pda_body_back_color"] = jCon.PreDataSet.PresentPdaBodyBackColor;
+            row[parameterTable.TableName + "_current_id"] = jCon.PreDataSet.PresentCurrentId;
+            row[parameterTable.TableName + "_is_orikaesi"] = jCon.PreDataSet.IsPresentOrikaesi;
+            row[parameterTable.TableName + "_is_pda_orikaesi"] = jCon.PreDataSet.IsPresentPdaOrikaesi;
+            row[parameterTable.TableName + "_is_single_textbox"] = jCon.PreDataSet.IsPresentSingleTextBox;
+            row[parameterTable.TableName + "_is_pda_single_textbox"] = jCon.PreDataSet.IsPresentPdaSingleTextBox;
+            row[parameterTable.TableName + "_format_version"] = jCon.PreDataSet.PresentFormatVersion;
+            row[parameterTable.TableName + "_pda_form_height"] = jCon.PreDataSet.PresentPdaFormHeight;
+            row[parameterTable.TableName + "_pda_form_width"] = jCon.PreDataSet.PresentPdaFormWidth;
+            row[parameterTable.TableName + "_pda_subject_height"] = jCon.PreDataSet.PresentPdaSubjectHeight;
+            row[parameterTable.TableName + "_pda_subject_width"] = jCon.PreDataSet.PresentPdaSubjectWidth;
+            row[parameterTable.TableName + "_pda_body_height"] = jCon.PreDataSet.PresentPdaBodyHeight;
+            row[parameterTable.TableName + "_is_readonly"] = jCon.PreDataSet.IsPresentReadOnly;
+            row[parameterTable.TableName + "_is_pda_readonly"] = jCon.PreDataSet.IsPresentPdaReadOnly;
+            row[parameterTable.TableName + "_is_header_index_select"] = jCon.PreDataSet.IsPresentHeaderIndexSelect;
+            row[parameterTable.TableName + "_is_keyword_select"] = jCon.PreDataSet.IsPresentKeywordSelect;
+            row[parameterTable.TableName + "_selected_header_string"] = jCon.PreDataSet.PresentSelectedHeaderString;
+            row[parameterTable.TableName + "_selected_keyword_string"] = jCon.PreDataSet.PresentSelectedKeywordString;
+            parameterTable.Rows.Add(row);
+            System.Data.DataTable updatedTable = Evdavio.Modify.Update(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.PARAMETER_DATATABLE_NAME], jCon.IniParameter.PARAMETER_DATATABLE_NAME + "_id=1", parameterTable, isTableCopy);
             if (isReMakeIndex)
                 Controller.GetIndexTable(jCon, isTableCopy);
-            jCon.PreDataSet.CurrentDataSet.Tables.Remove(table2.TableName);
-            jCon.PreDataSet.CurrentDataSet.Tables.Add(table2);
+            jCon.PreDataSet.CurrentDataSet.Tables.Remove(updatedTable.TableName);
+            jCon.PreDataSet.CurrentDataSet.Tables.Add(updatedTable);
             jCon.PreDataSet.isPdaOkikae = isPdaOkikae;
         }
 
         protected static Evdavio.CurrentRow InsertEof(Container jCon)
         {
-            System.Data.DataTable table1 = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Clone();
-            DataRow row = table1.NewRow();
-            row[table1.TableName + "_id"] = (object)jCon.CurRecord.Id;
-            row[table1.TableName + "_subject"] = (object)jCon.CurRecord.PresentSubject;
-            row[table1.TableName + "_body"] = (object)jCon.CurRecord.PresentBody;
-            row[table1.TableName + "_mark"] = (object)jCon.CurRecord.PresentMark;
-            row[table1.TableName + "_lastupdate"] = (object)DateTime.Now;
-            row[table1.TableName + "_lastupdate_user"] = (object)jCon.PreDataSet.User;
-            row[table1.TableName + "_binarydata_filename"] = (object)jCon.CurRecord.PresentBinaryDataFileName;
-            row[table1.TableName + "_binarydata_subject"] = (object)jCon.CurRecord.PresentBinaryDataSubject;
-            row[table1.TableName + "_binarydata"] = (object)jCon.CurRecord.PresentBinaryData;
-            table1.Rows.Add(row);
-            System.Data.DataTable table2 = Evdavio.Modify.InsertEof(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], table1, jCon.CurRecord.CurrentRowTable);
-            Evdavio.CurrentRow currentRow1 = new Evdavio.CurrentRow(table2);
-            Evdavio.CurrentRow currentRow2 = new Evdavio.CurrentRow(table2, currentRow1.EofKeyColumnValue);
+            System.Data.DataTable newRecordTable = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Clone();
+            DataRow row = newRecordTable.NewRow();
+            row[newRecordTable.TableName + "_id"] = jCon.CurRecord.Id;
+            row[newRecordTable.TableName + "_subject"] = jCon.CurRecord.PresentSubject;
+            row[newRecordTable.TableName + "_body"] = jCon.CurRecord.PresentBody;
+            row[newRecordTable.TableName + "_mark"] = jCon.CurRecord.PresentMark;
+            row[newRecordTable.TableName + "_lastupdate"] = DateTime.Now;
+            row[newRecordTable.TableName + "_lastupdate_user"] = jCon.PreDataSet.User;
+            row[newRecordTable.TableName + "_binarydata_filename"] = jCon.CurRecord.PresentBinaryDataFileName;
+            row[newRecordTable.TableName + "_binarydata_subject"] = jCon.CurRecord.PresentBinaryDataSubject;
+            row[newRecordTable.TableName + "_binarydata"] = jCon.CurRecord.PresentBinaryData;
+            newRecordTable.Rows.Add(row);
+            System.Data.DataTable insertedTable = Evdavio.Modify.InsertEof(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], newRecordTable, jCon.CurRecord.CurrentRowTable);
+            Evdavio.CurrentRow bofRow = new Evdavio.CurrentRow(insertedTable);
+            Evdavio.CurrentRow eofRow = new Evdavio.CurrentRow(insertedTable, bofRow.EofKeyColumnValue);
             Controller.GetIndexTable(jCon);
-            jCon.PreDataSet.CurrentDataSet.Tables.Remove(table2.TableName);
-            jCon.PreDataSet.CurrentDataSet.Tables.Add(table2);
-            return currentRow2;
+            jCon.PreDataSet.CurrentDataSet.Tables.Remove(insertedTable.TableName);
+            jCon.PreDataSet.CurrentDataSet.Tables.Add(insertedTable);
+            return eofRow;
         }
 
         protected static Evdavio.CurrentRow Update(Container jCon)
@@ -657,28 +649,28 @@ namespace Jupiter
 
         public static Evdavio.CurrentRow Update(Container jCon, bool isTableCopy)
         {
-            System.Data.DataTable table1 = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Clone();
-            DataRow row = table1.NewRow();
-            row[table1.TableName + "_id"] = (object)jCon.CurRecord.Id;
-            row[table1.TableName + "_subject"] = (object)jCon.CurRecord.PresentSubject;
-            row[table1.TableName + "_body"] = (object)jCon.CurRecord.PresentBody;
-            row[table1.TableName + "_mark"] = (object)jCon.CurRecord.PresentMark;
-            row[table1.TableName + "_lastupdate"] = (object)DateTime.Now;
-            row[table1.TableName + "_lastupdate_user"] = (object)jCon.PreDataSet.User;
-            row[table1.TableName + "_binarydata_filename"] = (object)jCon.CurRecord.PresentBinaryDataFileName;
-            row[table1.TableName + "_binarydata_subject"] = (object)jCon.CurRecord.PresentBinaryDataSubject;
-            row[table1.TableName + "_binarydata"] = (object)jCon.CurRecord.PresentBinaryData;
-            table1.Rows.Add(row);
-            System.Data.DataTable table2 = Evdavio.Modify.Update(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], jCon.IniParameter.DATATABLE_NAME + "_id=" + (object)jCon.CurRecord.Id, table1, isTableCopy);
-            jCon.PreDataSet.CurrentDataSet.Tables.Remove(table2.TableName);
-            jCon.PreDataSet.CurrentDataSet.Tables.Add(table2);
+            System.Data.DataTable newRecordTable = jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME].Clone();
+            DataRow row = newRecordTable.NewRow();
+            row[newRecordTable.TableName + "_id"] = jCon.CurRecord.Id;
+            row[newRecordTable.TableName + "_subject"] = jCon.CurRecord.PresentSubject;
+            row[newRecordTable.TableName + "_body"] = jCon.CurRecord.PresentBody;
+            row[newRecordTable.TableName + "_mark"] = jCon.CurRecord.PresentMark;
+            row[newRecordTable.TableName + "_lastupdate"] = DateTime.Now;
+            row[newRecordTable.TableName + "_lastupdate_user"] = jCon.PreDataSet.User;
+            row[newRecordTable.TableName + "_binarydata_filename"] = jCon.CurRecord.PresentBinaryDataFileName;
+            row[newRecordTable.TableName + "_binarydata_subject"] = jCon.CurRecord.PresentBinaryDataSubject;
+            row[newRecordTable.TableName + "_binarydata"] = jCon.CurRecord.PresentBinaryData;
+            newRecordTable.Rows.Add(row);
+            System.Data.DataTable updatedTable = Evdavio.Modify.Update(jCon.PreDataSet.CurrentDataSet.Tables[jCon.IniParameter.DATATABLE_NAME], jCon.IniParameter.DATATABLE_NAME + "_id=" + jCon.CurRecord.Id, newRecordTable, isTableCopy);
+            jCon.PreDataSet.CurrentDataSet.Tables.Remove(updatedTable.TableName);
+            jCon.PreDataSet.CurrentDataSet.Tables.Add(updatedTable);
             return jCon.CurRecord.CurrentRowTable;
         }
 
         public static string GetBinaryToString(string filePath)
         {
             FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            byte[] bytes = new BinaryReader((Stream)fileStream).ReadBytes((int)fileStream.Length);
+            byte[] bytes = new BinaryReader(fileStream).ReadBytes((int)fileStream.Length);
             return Controller.ConvertBytesToStr(bytes, Controller.ByteSize.One);
         }
 
@@ -732,55 +724,55 @@ namespace Jupiter
 
         protected static byte[] ConvertStrToBytes(string str, Controller.ByteSize byteSize)
         {
-            byte[] numArray;
+            byte[] bytes;
             byte[][] buffer;
             char[] charArray = str.ToCharArray();
             if (byteSize == Controller.ByteSize.One)
             {
-                numArray = new byte[str.Length];
+                bytes = new byte[str.Length];
                 buffer = new byte[str.Length][];
                 for (int index = 0; index < charArray.Length; ++index)
                 {
                     buffer[index] = BitConverter.GetBytes(charArray[index]);
-                    numArray[index] = buffer[index][0];
+                    bytes[index] = buffer[index][0];
                 }
             }
             else
             {
-                numArray = new byte[str.Length * 2];
+                bytes = new byte[str.Length * 2];
                 buffer = new byte[str.Length * 2][];
-                int index1 = 0;
-                for (int index2 = 0; index2 < charArray.Length; ++index2)
+                int byteIndex = 0;
+                for (int charIndex = 0; charIndex < charArray.Length; ++charIndex)
                 {
-                    buffer[index2] = BitConverter.GetBytes(charArray[index2]);
-                    for (int index3 = 0; index3 < buffer[index2].Length; ++index3)
-                        numArray[index1 + index3] = buffer[index2][index3];
-                    index1 += 2;
+                    buffer[charIndex] = BitConverter.GetBytes(charArray[charIndex]);
+                    for (int byteOfChar = 0; byteOfChar < buffer[charIndex].Length; ++byteOfChar)
+                        bytes[byteIndex + byteOfChar] = buffer[charIndex][byteOfChar];
+                    byteIndex += 2;
                 }
             }
-            return numArray;
+            return bytes;
         }
 
         protected static string ConvertBytesToStr(byte[] bytes, Controller.ByteSize byteSize)
         {
-            char[] chArray;
+            char[] chars;
             if (byteSize == Controller.ByteSize.One)
             {
-                chArray = new char[bytes.Length];
+                chars = new char[bytes.Length];
                 for (int index = 0; index < bytes.Length; ++index)
-                    chArray[index] = Convert.ToChar(bytes[index]);
+                    chars[index] = Convert.ToChar(bytes[index]);
             }
             else
             {
                 int startIndex = 0;
-                chArray = new char[bytes.Length / 2];
-                for (int index = 0; index < chArray.Length; ++index)
+                chars = new char[bytes.Length / 2];
+                for (int index = 0; index < chars.Length; ++index)
                 {
-                    chArray[index] = BitConverter.ToChar(bytes, startIndex);
+                    chars[index] = BitConverter.ToChar(bytes, startIndex);
                     startIndex += 2;
                 }
             }
-            return new string(chArray);
+            return new string(chars);
         }
 
         protected enum ByteSize
