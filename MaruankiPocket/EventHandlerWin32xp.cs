@@ -14,14 +14,14 @@ namespace JupiterSmartSE
         {
         }
         
-        // ‹L“ü‰æ–Ê‚ªload‚³‚ê‚½‚Æ‚«
+        // 記入画面がloadされたとき
         public override void PagingForm_Load()
         {
             targetForm.presen.MoveCenterForm();
             base.PagingForm_Load();
         }
 
-        // ‹L“ü‰æ–Ê‚ªResize‚³‚ê‚½‚Æ‚«
+        // 記入画面がResizeされたとき
         public override void PagingForm_Resize()
         {
             if( Presen.subjectResizeCount==0 ) return;
@@ -38,13 +38,13 @@ namespace JupiterSmartSE
             keepMinimamFormSize();
         }
 
-        // ID‚ÉƒtƒHƒ=ƒXAeƒLƒXƒg‚ð‘I‘ðó‘Ô‚É
+        // IDにフォーカス、テキストを選択状態に
         public override void tx_ID_GotFocus()
         {
             base.tx_ID_GotFocus();
         }
 
-        // ID‚ª ƒtƒH=ƒXadƒtƒH=ƒX
+        // IDがフォーカスを失ったとき
         public override void tx_ID_LostFocus()
         {
             base.tx_ID_LostFocus();
@@ -58,7 +58,7 @@ namespace JupiterSmartSE
                   targetForm.Height =  targetForm.Jcon.IniParameter.MIN_FORM_HEIGHT;
         }
 
-        // file path‚ÌŽw’è‚Ì‚½‚ß‚Ìdialog
+        // file pathの指定のためのdialog
         public override bool HasFilePath(   string formText, string  openInitialDirectory, 
                                             string openPathFilter, ref string openedFilePath)
         {
@@ -73,7 +73,7 @@ namespace JupiterSmartSE
             return false;
         }
 
-        // save file path‚ÌŽw’è‚Ì‚½‚ß‚Ìdialog
+        // save file pathの指定のためのdialog
         public override bool HasSaveFilePath(   string formText,            string fileName,
                                                 string saveInitialDirectory, string savePathFilter, 
                                                 ref string savedFilePath,    string defaultExtension)
@@ -251,9 +251,9 @@ namespace JupiterSmartSE
             targetForm.presen.MoveCenterForm();
         }
 
-        // Default‚É–ß‚·
+        // Defaultに戻す
         /// <summary>
-        /// Default•\Ž¦‚É‚·‚éB
+        /// Default表示にする。
         /// </summary>
         public override void mi_getDefault_Click()
         {
@@ -267,7 +267,7 @@ namespace JupiterSmartSE
         }
 
         /// <summary>
-        /// ƒEƒBƒ“ƒhƒE•Â’eO‚Ì‘€ìB
+        /// ウィンドウを閉じる前の操作。
         /// </summary>
         public override void PagingForm_Closing()
         {
@@ -276,7 +276,7 @@ namespace JupiterSmartSE
         }
 
         /// <summary>
-        /// –{ƒvƒƒOƒ‰ƒ€‚ðI—¹B
+        /// 本プログラムを終了。
         /// </summary>
         public override void mi_exit_Click()
         {
@@ -284,7 +284,7 @@ namespace JupiterSmartSE
         }
 
         /// <summary>
-        /// V‚µ‚¢ID‚ÌƒZƒbƒg‚ð‹L“ü‰æ–Ê‚ÉŽw¦‚·‚éB
+        /// 新しいIDのセットを記入画面に指示する。
         /// </summary>
         public override void mi_newFile_Click()
         {
@@ -292,7 +292,7 @@ namespace JupiterSmartSE
         }
 
         /// <summary>
-        /// nextw‚Ì•`‰æB
+        /// nextの描画。
         /// </summary>
         public override void LL_Next_Click()
         {
@@ -308,7 +308,7 @@ namespace JupiterSmartSE
         }
 
         /// <summary>
-        /// openw‚Ì•`‰æB
+        /// openの描画。
         /// </summary>
         public override void LL_Open_Click()
         {
@@ -322,7 +322,7 @@ namespace JupiterSmartSE
         }        
 
         /// <summary>
-        /// prevw‚Ì•`‰æB
+        /// prevの描画。
         /// </summary>
         public override void LL_Previous_Click()
         {
