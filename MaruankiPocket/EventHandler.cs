@@ -566,7 +566,7 @@ namespace JupiterSmartSE
 				if (targetForm.Jcon.CurRecord.CurrentRowTable.RowCount == 0)
 					return;
 
-				string message = ((Form)targetForm).Text + "\r\n\r\n";
+				string message = targetForm.Text + "\r\n\r\n";
 				message = message + "名前を付けて保存しますか?";
 				
 				
@@ -592,7 +592,7 @@ namespace JupiterSmartSE
 			{
 				if (targetForm.IsSaveMessaging)
 				{
-					string message = ((Form)targetForm).Text + "\r\n\r\n";
+					string message = targetForm.Text + "\r\n\r\n";
 					message = message + "変更を上書き保存しますか?";
 					if (DialogResult.No == MessageBox.Show(message,
 						targetForm.FormTitle,
@@ -732,8 +732,8 @@ namespace JupiterSmartSE
 				//最初にdefaultで開いた時 id=0 で開くとエラーになる
 				if (targetForm.Jcon.CurRecord.Id == 0)
 				{
-					string tableName3 = targetForm.Jcon.IniParameter.DATATABLE_NAME;
-					targetForm.Jcon.PreDataSet.PresentCurrentId = System.Convert.ToInt32(targetForm.Jcon.PreDataSet.CurrentDataSet.Tables[tableName3].Rows[0][tableName3+"_id"]);
+					string tableName = targetForm.Jcon.IniParameter.DATATABLE_NAME;
+					targetForm.Jcon.PreDataSet.PresentCurrentId = System.Convert.ToInt32(targetForm.Jcon.PreDataSet.CurrentDataSet.Tables[tableName].Rows[0][tableName+"_id"]);
 				}
 				//それでもエラーになる場合のデフォルトから読み込むようにした
 				mi_getDefault_Click(false);
@@ -857,7 +857,6 @@ namespace JupiterSmartSE
 		{
 			//マウスポインタを砂時計にする
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-			string openFileRouteOn = string.Empty;
 		
 			//表示画面のUpDate処理
 			if (RecordUpdate() == false)
@@ -939,7 +938,7 @@ namespace JupiterSmartSE
 
 			//保存先を取得
 			if (targetForm.eventHandler.HasSaveFilePath(targetForm.mi_saveAsFile.Text,
-				((Form)targetForm).Text,
+				targetForm.Text,
 				targetForm.AConfig.SavePathHistory,
 				targetForm.XMLPathFilter,
 				ref savedFilePath,
@@ -3000,8 +2999,8 @@ namespace JupiterSmartSE
 					//最初にdefaultで開いた時 id=0 で開くとエラーになる
 					if (targetForm.Jcon.CurRecord.Id == 0)
 					{
-						string tableName3 = targetForm.Jcon.IniParameter.DATATABLE_NAME;
-						targetForm.Jcon.PreDataSet.PresentCurrentId = System.Convert.ToInt32(targetForm.Jcon.PreDataSet.CurrentDataSet.Tables[tableName3].Rows[0][tableName3+"_id"]);
+						string tableName = targetForm.Jcon.IniParameter.DATATABLE_NAME;
+						targetForm.Jcon.PreDataSet.PresentCurrentId = System.Convert.ToInt32(targetForm.Jcon.PreDataSet.CurrentDataSet.Tables[tableName].Rows[0][tableName+"_id"]);
 					}
 					//id=0 で開くとエラーになる
 					Controller.GetIndexTable(targetForm.Jcon, false);
@@ -3028,7 +3027,7 @@ namespace JupiterSmartSE
 				
 				//SAVE確認
 				targetForm.HasDataChanges = true;		//後でSAVEさせるため
-				((Form)targetForm).Text = System.IO.Path.GetFileNameWithoutExtension(opendFilePath) + "." + targetForm.Jcon.IniParameter.APPLICATION_EXTENSION;
+				targetForm.Text = System.IO.Path.GetFileNameWithoutExtension(opendFilePath) + "." + targetForm.Jcon.IniParameter.APPLICATION_EXTENSION;
 				System.Windows.Forms.Cursor.Current = Cursors.Default;
 			}
 			catch (Exception ex)
@@ -3112,7 +3111,7 @@ namespace JupiterSmartSE
 
 				if (targetForm.Jcon.PreDataSet.FilePath.Equals(string.Empty)) 
 				{
-					currentDefaultName = Path.GetFileNameWithoutExtension(((Form)targetForm).Text);
+					currentDefaultName = Path.GetFileNameWithoutExtension(targetForm.Text);
 					currentInitialDirectory = targetForm.AConfig.SavePathHistory;
 				} else {
 					currentDefaultName = Path.GetFileNameWithoutExtension(targetForm.Jcon.PreDataSet.FilePath);
@@ -3128,7 +3127,7 @@ namespace JupiterSmartSE
 				{
 					System.Windows.Forms.Cursor.Current = Cursors.Default;
 
-					MessageBox.Show(((Form)targetForm).Text + "\r\n" + currentExportText + "\r\nはキャンセルされました。",
+					MessageBox.Show(targetForm.Text + "\r\n" + currentExportText + "\r\nはキャンセルされました。",
 						targetForm.FormTitle,
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Hand,
@@ -3172,7 +3171,7 @@ namespace JupiterSmartSE
 				//書き出されました　フォーム書出完了　→　題名の 'xxxxxxxxx.simppan を  'xxxxxxxxx.csv に書出ました。"
 				//読みこまれました	フォーム読込完了			「題名の　 'xxxxxxxxx.Smt5 を　'xxxxxxxxx.csv　から読込ました。」
 				System.Windows.Forms.Cursor.Current = Cursors.Default;
-				MessageBox.Show(((Form)targetForm).Text + "\r\n" + dt.Rows.Count.ToString() + " 件の\r\n" + formText + "\r\nが完了しました。",
+				MessageBox.Show(targetForm.Text + "\r\n" + dt.Rows.Count.ToString() + " 件の\r\n" + formText + "\r\nが完了しました。",
 					targetForm.FormTitle,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.None,

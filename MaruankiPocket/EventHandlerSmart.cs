@@ -4,7 +4,7 @@ namespace JupiterSmartSE {
 	using Jupiter;
 	using System.Runtime.InteropServices;
 
-	#region EventHandlerSmar6
+	#region EventHandlerSmart
 	/* EventHandlerSmart
 	 * 
 	 * <!-- EventHandler6_std,6_probで共通処理を記述 -->

@@ -176,7 +176,7 @@ namespace JupiterSmartSE
 		///1:PDA
 		///2:PDA。タップモード
 		///</summary>
-		private int osCategory = 0;
+		private int osCategory = Common.win32xp;
 		public int OsCategory
 		{
 			get{return osCategory;}
@@ -1618,12 +1618,12 @@ namespace JupiterSmartSE
                     if (LK.IsTapMode())
                     {
                         this.InitializeComponent();
-                        this.osCategory = 2;
+                        this.osCategory = Common.wm6pro;
                     }
                     else
                     {
                         this.InitializeComponent(false);
-                        this.osCategory =1;
+                        this.osCategory = Common.wm6standard;
                     }
 					this.IsPda = true;
 					this.PdaType = 1;
@@ -1634,7 +1634,7 @@ namespace JupiterSmartSE
                     this.InitializeComponent();
 					System.Resources.ResourceManager resource = new System.Resources.ResourceManager(typeof(PagingForm));
 					this.Icon = ((System.Drawing.Icon)(resource.GetObject("$this.Icon")));
-					this.osCategory = 0;
+					this.osCategory = Common.win32xp;
 					this.IsPda = false;
 					this.PdaType = 0;
 					this.IsSaveMessaging = true;
@@ -1677,11 +1677,11 @@ namespace JupiterSmartSE
                 
 				}
 				FormTitle = ProductName +"  Ver" + this.ProductVersion;
-				NewFileName = ((Jupiter.InitialParameterMaster)this.Jcon.IniParameter).DEF_CREATED_FILENAME + "." + ((Jupiter.InitialParameterMaster)this.Jcon.IniParameter).APPLICATION_EXTENSION;
+				NewFileName = this.Jcon.IniParameter.DEF_CREATED_FILENAME + "." + this.Jcon.IniParameter.APPLICATION_EXTENSION;
 				InitialDirectory = "\\My Documents";
-				XMLPathFilter = ((Jupiter.InitialParameterMaster)this.Jcon.IniParameter).APPLICATION_EXTENSION + "ファイル|*." + ((Jupiter.InitialParameterMaster)this.Jcon.IniParameter).APPLICATION_EXTENSION + "|すべてのファイル|*.*";
+				XMLPathFilter = this.Jcon.IniParameter.APPLICATION_EXTENSION + "ファイル|*." + this.Jcon.IniParameter.APPLICATION_EXTENSION + "|すべてのファイル|*.*";
 				CSVPathFilter = "csvファイル|*.csv|すべてのファイル|*.*";
-				BothPathFilter = ((Jupiter.InitialParameterMaster)this.Jcon.IniParameter).APPLICATION_EXTENSION + "ファイル|*." + ((Jupiter.InitialParameterMaster)this.Jcon.IniParameter).APPLICATION_EXTENSION + "|" + this.CSVPathFilter;
+				BothPathFilter = this.Jcon.IniParameter.APPLICATION_EXTENSION + "ファイル|*." + this.Jcon.IniParameter.APPLICATION_EXTENSION + "|" + this.CSVPathFilter;
 				AConfig = new AppConfig(FileHistoryLimit);
 				t.eventHandler.mi_newFile_Click();
 			}
@@ -1700,9 +1700,9 @@ namespace JupiterSmartSE
 			try
 			{
 				//(2006/02/09)格納障害対応
-				((Jupiter.InitialParameterMaster)this.jcon.IniParameter).IS_RELEASE = true;
-				((Jupiter.InitialParameterMaster)this.jcon.IniParameter).IS_ERROR_SAVE = false;
-				((Jupiter.InitialParameterMaster)this.jcon.IniParameter).SAVE_RETRY = 1;
+				this.jcon.IniParameter.IS_RELEASE = true;
+				this.jcon.IniParameter.IS_ERROR_SAVE = false;
+				this.jcon.IniParameter.SAVE_RETRY = 1;
 			}
 			catch (System.Exception exc)
 			{

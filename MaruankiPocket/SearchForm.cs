@@ -47,7 +47,7 @@ namespace JupiterSmartSE
             isEdit = argIsEdit;
             TargetTableName = targetForm.Jcon.IniParameter.DATATABLE_NAME;
             IsKeyword = argIsKeyword;
-            if (targetForm.IsPda && targetForm.OsCategory == 2)
+            if (targetForm.IsPda && targetForm.OsCategory == Common.wm6pro)
             {
                 // 選択範囲の取得のため2003用でのみ有効にする
                 tx_KeyWord.ContextMenu = contextMenu1;
@@ -215,14 +215,14 @@ namespace JupiterSmartSE
             tx_KeyWord.AcceptsReturn = false;
             tx_KeyWord.AcceptsTab = false;
 
-            // 非psedk
+            // 非PDA
             if (!targetForm.IsPda)
             {
                 ResourceManager resources = new ResourceManager(typeof(PagingForm));
                 this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
                 KeepMinimamFormSize();	// チェック
                 Rectangle rc = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
-                this.Location = new System.Drawing.Point((rc.Width - (int)this.Width) / 2, (rc.Height - (int)this.Height) / 2);		// フォームの位置（中央）
+                this.Location = new System.Drawing.Point((rc.Width - this.Width) / 2, (rc.Height - this.Height) / 2);		// フォームの位置（中央）
             }
             this.Text = "検索";
             if (this.IsKeyword)
