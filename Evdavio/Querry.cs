@@ -247,8 +247,8 @@ namespace Evdavio
 		public static DataTable Join(DataTable masterTable,string keyCoulmnName,DataTable transactTable,string foreignCoulumn)
 		{
 			DataTable returnTable = new DataTable(masterTable.TableName + "." + transactTable.TableName);
-			DataColumn tempColumn,tempMasterColumn;
-			DataRow newRow,tempTransactRow;
+			DataColumn tempColumn;
+			DataRow newRow;
 			DataTable tempSlectTable;
 			//主キーテーブルのスキーマ行挿入
 			foreach(DataColumn tempMasterCol in masterTable.Columns)

@@ -485,9 +485,8 @@ namespace JupiterSmartSE
 			targetForm.mi_fontSize8.Checked = false;
 			targetForm.mi_fontSize9.Checked = false;
 			targetForm.mi_fontSize10.Checked = false;
-			int	fontsizeNo = targetForm.Jcon.PreDataSet.PresentSubjectFontSize;
 			#region if_call
-			if (fontsizeNo.Equals(8))
+			if (targetForm.Jcon.PreDataSet.PresentSubjectFontSize.Equals(8))
 			{
 				targetForm.mi_fontSize1.Checked = true;
 			}
