@@ -157,7 +157,7 @@ namespace Evdavio
 				DataRow newTempDtRow = rtindexTable.NewRow();
 				foreach(DataColumn tempDtColumn in findDtRow.Table.Columns)
 				{
-					newTempDtRow[tempDtColumn.ColumnName] = findDtRow[tempDtColumn].ToString();
+					newTempDtRow[tempDtColumn.ColumnName] = findDtRow[tempDtColumn];
 				}
 				rtindexTable.Rows.Add(newTempDtRow);
 			}
@@ -192,12 +192,12 @@ namespace Evdavio
 			DataTable returnTable = GetPrimaryKeyTable(targetTable.Clone());
 			foreach(DataRowView tempDataRowView in indexView)
 			{
+				DataRow newDtRow = returnTable.NewRow();
 				foreach(DataColumn tempColumn in returnTable.Columns)
 				{
-					DataRow newDtRow = returnTable.NewRow();
 					newDtRow[tempColumn.ColumnName] = tempDataRowView.Row[tempColumn.ColumnName];
-					returnTable.Rows.Add(newDtRow);
 				}
+				returnTable.Rows.Add(newDtRow);
 			}
 			return returnTable;
 		}
@@ -288,7 +288,8 @@ namespace Evdavio
 					{
 						newRow[tempColumn1.ColumnName] = tempDataRow[tempColumn1.ColumnName];
 						//キーテーブルから探してみて対象行を複写
-						tempSlectTable = Select(masterTable,keyCoulmnName + "=" + tempDataRow[tempColumn1]);
+						tempSlectTable = Select(masterTable,tempDataRow[tempColumn1] == DBNull.Value ? keyCoulmnName + " IS NULL"
+							: keyCoulmnName + "='" + Convert.ToString(tempDataRow[tempColumn1]).Replace("'", "''") + "'");
 						if(tempSlectTable.Rows.Count == 1)
 						{
 							foreach(DataColumn tempTableColumn in tempSlectTable.Columns)
