@@ -22,7 +22,7 @@ namespace Jupiter
             }
             else
             {
-                keyWord = keyWord.Replace("'", "''");
+                keyWord = Regex.Replace(keyWord.Replace("'", "''"), "[\\[\\]*%]", "[$0]");
                 dataTable = Evdavio.Querry.Select(dt, dt.TableName + "_subject like '%" + keyWord + "%' or " + dt.TableName + "_body like '%" + keyWord + "%'");
             }
             return dataTable;
@@ -671,12 +671,12 @@ namespace Jupiter
         {
             FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             byte[] bytes = new BinaryReader(fileStream).ReadBytes((int)fileStream.Length);
+            fileStream.Close();
             return Controller.ConvertBytesToStr(bytes, Controller.ByteSize.One);
         }
 
         public static System.Drawing.Font SetFont(string fontName, float fontSize, bool isBold, bool isItalic, bool isStrikeout, bool isUnderline)
         {
-            System.Drawing.Font font = new System.Drawing.Font(fontName, fontSize, FontStyle.Regular);
             if (isBold && isItalic && isStrikeout && isUnderline)
                 return new System.Drawing.Font(fontName, fontSize, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout);
             if (isBold && isItalic && isStrikeout && !isUnderline)
@@ -707,6 +707,7 @@ namespace Jupiter
                 return new System.Drawing.Font(fontName, fontSize, FontStyle.Strikeout);
             if (!isBold && !isItalic && !isStrikeout && isUnderline)
                 return new System.Drawing.Font(fontName, fontSize, FontStyle.Underline);
+            System.Drawing.Font font = new System.Drawing.Font(fontName, fontSize, FontStyle.Regular);
             return font;
         }
 

@@ -453,6 +453,8 @@ namespace Jupiter
 			string ret = string.Empty;
 			ret = RecordCountError(jCon.PreDataSet.CurrentDataSet, jCon);
 			if(!ret.Equals(string.Empty)) return ret;
+			ret = FileSizeError(jCon, true);
+			if(!ret.Equals(string.Empty)) return ret;
 			
 			ret = UpdateRecordError(jCon);
 			return ret;
