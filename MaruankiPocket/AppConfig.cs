@@ -87,9 +87,11 @@ namespace JupiterSmartSE {
 			}
 			if (openHistory) {
 				openPathHistory=string.Empty;
+				SetPath(openPathKey, openPathHistory);
 			}
 			if (saveHistory) {
 				savePathHistory=string.Empty;
+				SetPath(savePathKey, savePathHistory);
 			}
 		}
 		

@@ -2415,7 +2415,7 @@ namespace JupiterSmartSE
 
 			try {
 				//intの範囲チェック
-				double.Parse(temp);
+				int.Parse(temp);
 			}catch {
 				MessageBox.Show(int.MaxValue.ToString().Length + "桁以内の数字を入力してください。", 
 					targetForm.FormTitle, 

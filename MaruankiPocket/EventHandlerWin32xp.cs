@@ -83,6 +83,7 @@ namespace JupiterSmartSE
             od.Filter      = savePathFilter; 
             od.FilterIndex = 1;
             od.FileName    = fileName;
+            od.DefaultExt  = defaultExtension;
             if( od.ShowDialog() == DialogResult.OK ) {
                 savedFilePath = od.FileName;
                 return true;

@@ -772,7 +772,7 @@ namespace JupiterSmartSE
 					if (sub == this.targetPeriod)
 					{//句点で終わっているとき
 						temp = temp.Remove(temp.LastIndexOf(this.targetPeriod), this.targetPeriodLength);
-						if (temp.LastIndexOf(this.targetPeriod) > 0)
+						if (temp.LastIndexOf(this.targetPeriod) > -1)
 						{//途中で句点を有しているとき
 							eof = temp.LastIndexOf(this.targetPeriod) + this.targetPeriodLength;
 						}//途中で句点を有しているとき

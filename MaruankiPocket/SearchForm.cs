@@ -53,6 +53,11 @@ namespace JupiterSmartSE
                 tx_KeyWord.ContextMenu = contextMenu1;
                 dg_SearchedResult.ContextMenu = contextMenu1;
             }
+            else
+            {
+                tx_KeyWord.ContextMenu = null;
+                dg_SearchedResult.ContextMenu = null;
+            }
         }
         /// <summary>
         /// 使用されているリソースに後処理を実行します。

@@ -56,8 +56,9 @@ namespace JupiterSmartSE
 					Application.Run(new PagingForm(this));
 
 				}
-				catch
+				catch (System.Exception exc)
 				{
+					MessageBox.Show(exc.Message.ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
 					this.Close();
 				}
 
