@@ -707,8 +707,7 @@ namespace Jupiter
                 return new System.Drawing.Font(fontName, fontSize, FontStyle.Strikeout);
             if (!isBold && !isItalic && !isStrikeout && isUnderline)
                 return new System.Drawing.Font(fontName, fontSize, FontStyle.Underline);
-            System.Drawing.Font font = new System.Drawing.Font(fontName, fontSize, FontStyle.Regular);
-            return font;
+            return new System.Drawing.Font(fontName, fontSize, FontStyle.Regular);
         }
 
         public static byte[] GetStringToByte(string binaryString)
